@@ -1,0 +1,29 @@
+using System;
+
+namespace AppCore.Gateway
+{
+	public interface IGwCommunicationDevice
+	{
+		event EventHandler Disposed;
+		/// <summary>
+		/// Raised when bytes arrive; BytesToRead tells how many can be read without waiting.
+		/// </summary>
+		event EventHandler<GwBaseDefines.GwDataReceivedEventArgs> DataReceived;
+		event EventHandler<GwBaseDefines.GwErrorReceivedEventArgs> ErrorReceived;
+		bool IsOpen
+		{
+			get;
+		}
+		int BytesToRead
+		{
+			get;
+		}
+		void Open();
+		void Close();
+		/// <summary>
+		/// Returns how many bytes were actually read, which may be fewer than _Count.
+		/// </summary>
+		int Read(byte[] _Data, int _Offset, int _Count);
+		void Write(byte[] _Data, int _Offset, int _Count);
+	}
+}
