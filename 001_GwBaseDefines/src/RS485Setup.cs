@@ -1,3 +1,4 @@
+using RS485Defaults = KNXGate2Project.Define.RS485Defaults;
 using System.IO.Ports;
 using System.Xml.Serialization;
 

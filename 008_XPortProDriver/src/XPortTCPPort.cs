@@ -49,7 +49,7 @@ namespace XPortPro.Driver
     private void ggfLogDebug(string _Msg, string _Function)
     {
       if (MsgLog == null) return;
-      MsgLog.Invoke(this, new LogEvent(LogLevel.CIL_DEBUG, _Msg, constClassName, _Function));
+      MsgLog.Invoke(this, new LogEvent(LogLevel.Debug, _Msg, constClassName, _Function));
     }
 
     private void ggfDisposed()

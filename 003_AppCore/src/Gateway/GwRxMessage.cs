@@ -76,7 +76,7 @@ namespace AppCore.Gateway
             {
                 dlMsg += string.Format(" {0:X2}", _Data[i]);
             }
-            ggfMsgLog(BelreRia.LogLevel.OhDebug, dlMsg, "RX-Data");
+            ggfMsgLog(BelreRia.LogLevel.Debug, dlMsg, "RX-Data");
         }
         private void ggfMsgError(GwError _Error)
         {
@@ -89,7 +89,7 @@ namespace AppCore.Gateway
         /// </summary>
         private void ggfMsgQuittung(byte _Quittung)
         {
-            ggfMsgLog(BelreRia.LogLevel.OhDebug, string.Format("Quittung = 0x{0:X2}", _Quittung), "RX-Data");
+            ggfMsgLog(BelreRia.LogLevel.Debug, string.Format("Quittung = 0x{0:X2}", _Quittung), "RX-Data");
             if (MsgQuittung == null) return;
             MsgQuittung(this, new GwRxMsgQuittung(_Quittung));
         }

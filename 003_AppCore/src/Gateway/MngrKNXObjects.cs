@@ -40,7 +40,7 @@ namespace AppCore.Gateway
         private void fireLogDebug(string _Msg, string _Function)
         {
             if (!IsConnectedLogMsg) return;
-            LogMsg(this, new BelreRia.LogEvent(LogLevel.OhDebug, _Msg, constClass, _Function));
+            LogMsg(this, new BelreRia.LogEvent(LogLevel.Debug, _Msg, constClass, _Function));
         }
         private void fireModified()
         {
