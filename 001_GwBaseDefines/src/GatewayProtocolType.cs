@@ -9,6 +9,10 @@ namespace GwBaseDefines
     
     ASCII      = 1,
     
-    String     = 2
+    String     = 2,
+
+    KNXnet_IP_Tunneling_Client = 3,
+
+    KNXnet_IP_Tunneling_Server = 4
   }
 } 

@@ -20,7 +20,15 @@ namespace GwBaseDefines
     /// <summary>
     /// Jumps from 4 to 14, so the values are not contiguous.
     /// </summary>
-    TPB_14Byte    = 14
+    TPB_14Byte    = 14,
+
+    TPB_Unknown,
+    TPB_BOOL,
+    TPB_INT8,
+    TPB_INT16,
+    TPB_INT24,
+    TPB_INT32,
+    TPB_OCTET
   }
 
   /// <summary>
@@ -99,7 +107,61 @@ namespace GwBaseDefines
     DPT12_4Byte_Unsigned,
     DPT13_4Byte_Signed,
     DPT14_IEEE_Float,
-    DPT16_14Byte_String
+    DPT16_14Byte_String,
+    /// <summary>
+    /// The names the group addresses carry (ConvertDPT maps them to the gateway's type codes).
+    /// </summary>
+    DPT_Undefined,
+    DPT_Unknown,
+    DPT_Switch,
+    DPT_Bool,
+    DPT_Control,
+    DPT_Scaling,
+    DPT_Value_1_Ucount,
+    DPT_Value_1_Count,
+    DPT_Bits_4,
+    DPT_Bits_1,
+    DPT_Value_2_Ucount,
+    DPT_Value_2_Count,
+    DPT_Value_Temp,
+    DPT_Value_Tempd,
+    DPT_Value_Tempa,
+    DPT_Value_Lux,
+    DPT_Value_Wsp,
+    DPT_Value_Pres,
+    DPT_Value_Humidity,
+    DPT_Value_Ppm,
+    DPT_Value_AirQuality,
+    DPT_Value_Volume,
+    DPT_String_ASCII,
+    /// <summary>
+    /// The value encodings of ConvertKNXStringData.
+    /// </summary>
+    DPT_SWITCH,
+    DPT_DIMMSTEP,
+    DPT_CHAR,
+    DPT_BYTE,
+    DPT_RAW,
+    DPT_ANGLE,
+    DPT_SCALING,
+    DPT_PERCENTU16,
+    DPT_PERCENTV16,
+    DPT_VALUE,
+    DPT_TIMEDAY,
+    DPT_TIME,
+    DPT_DATE,
+    DPT_DATETIME,
+    DPT_DATEUS,
+    DPT_DATETIMEUS,
+    DPT_UCOUNT8,
+    DPT_COUNT8,
+    DPT_FLOAT,
+    DPT_STRING,
+    /// <summary>
+    /// No type: a trigger whose group address is not in the project. MemoryAccessDirect tests
+    /// for -1.
+    /// </summary>
+    UINVALID = -1
   } // KNX_DPT_Typ
 
   /// <summary>
@@ -124,7 +186,21 @@ namespace GwBaseDefines
     EIS12_4Byte_Access_Control,
     EIS13_1Byte_ASCII_Character,
     EIS14_1Byte_Signed_Unsigned,
-    EIS15_14Byte_ASCII_String
+    EIS15_14Byte_ASCII_String,
+    EIS_Undefined,
+    EIS_Unknown,
+    EIS_Switch,
+    EIS_Bool,
+    EIS_Control,
+    EIS_Int8,
+    EIS_Charakter,
+    EIS_ValueFixPoint,
+    EIS_ValueFloat,
+    EIS_ValueFloatE3,
+    EIS_ValueFloatE2,
+    EIS_Int32,
+    EIS_Float,
+    EIS_CharakterBlock
   } // KNX_EIS_Typ
 
   /// <summary>

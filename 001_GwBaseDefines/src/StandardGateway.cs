@@ -35,7 +35,9 @@ namespace GwBaseDefines
     Greater         = 2,
     Lower           = 3,
     GreaterOrEqual  = 4,
-    LowerOrEqual    = 5
+    LowerOrEqual    = 5,
+    /// <summary>no comparison: the trigger is off</summary>
+    Aus             = 6
   } // GatewayEMailOperator
 
   public enum GatewayEMailTrigger
@@ -43,7 +45,9 @@ namespace GwBaseDefines
     NoTrigger_Event = 0,
     EMail1_Event    = 1,
     EMail2_Event    = 2,
-    EMail3_Event    = 3
+    EMail3_Event    = 3,
+    /// <summary>same as NoTrigger_Event: no e-mail is sent</summary>
+    OFF             = NoTrigger_Event
   } // GatewayEMailTrigger
 
   public static class XPortEmailDefines
@@ -68,6 +72,10 @@ namespace GwBaseDefines
     /// Values are protocol bytes, not consecutive indices.
     /// </summary>
     ZALNOVIO     = 0xFF,
-    Crestron = 0xA4
+    Crestron = 0xA4,
+    /// <summary>The ASCII protocol, checked as ZALNOVIO.</summary>
+    GwProtocolAscii = ZALNOVIO,
+    /// <summary>Not a byte: every frame fails the check.</summary>
+    Unknown = -1
   } // GwProtocolMode
 }

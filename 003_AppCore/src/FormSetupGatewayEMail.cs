@@ -5,7 +5,6 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using AppLanguage;
-using AppSetup;
 using GwBaseDefines;
 
 namespace AppCore

@@ -5,6 +5,7 @@
 
 
 using GwBaseDefines;
+using GatewayIPSetup = KNXGate2Project.Define.GatewayIPSetup;
 
 using System;
 using System.IO;

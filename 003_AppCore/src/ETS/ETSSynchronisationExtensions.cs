@@ -5,8 +5,6 @@ using AppCore.Helper;
 using AppCore.Konnex;
 using ZalnovioGmbh.Albezo.EtsConnector;
 using ZalnovioGmbh.Albezo.Net;
-using ZalnovioGmbh.Win;
-using Gateway.Gw;
 using BelreRia;
 
 using AppCore.Project;

@@ -184,11 +184,11 @@ namespace AppCore.Gateway
                     bSwap = false;
                     if (_LowToHeight)
                     {
-                        if (GatewayObjects[idx - 1].KnxObjNumber < GatewayObjects[idx].KnxObjNumber) bSwap = true;
+                        if (GatewayObjects[idx - 1].KnxObjNumber > GatewayObjects[idx].KnxObjNumber) bSwap = true;
                     }
                     else
                     {
-                        if (GatewayObjects[idx - 1].KnxObjNumber > GatewayObjects[idx].KnxObjNumber) bSwap = true;
+                        if (GatewayObjects[idx - 1].KnxObjNumber < GatewayObjects[idx].KnxObjNumber) bSwap = true;
                     }
                     if (bSwap)
                     {
@@ -219,11 +219,11 @@ namespace AppCore.Gateway
                     bSwap = false;
                     if (_LowToHeight)
                     {
-                        if (GatewayObjects[idx - 1].DPT < GatewayObjects[idx].DPT) bSwap = true;
+                        if (GatewayObjects[idx - 1].DPT > GatewayObjects[idx].DPT) bSwap = true;
                     }
                     else
                     {
-                        if (GatewayObjects[idx - 1].DPT > GatewayObjects[idx].DPT) bSwap = true;
+                        if (GatewayObjects[idx - 1].DPT < GatewayObjects[idx].DPT) bSwap = true;
                     }
                     if (bSwap)
                     {
@@ -255,11 +255,11 @@ namespace AppCore.Gateway
                     bSwap = false;
                     if (_LowToHeight)
                     {
-                        if (GatewayObjects[idx - 1].Name.CompareTo(GatewayObjects[idx].Name) < 0) bSwap = true;
+                        if (GatewayObjects[idx - 1].Name.CompareTo(GatewayObjects[idx].Name) > 0) bSwap = true;
                     }
                     else
                     {
-                        if (GatewayObjects[idx - 1].Name.CompareTo(GatewayObjects[idx].Name) > 0) bSwap = true;
+                        if (GatewayObjects[idx - 1].Name.CompareTo(GatewayObjects[idx].Name) < 0) bSwap = true;
                     }
                     if (bSwap)
                     {
