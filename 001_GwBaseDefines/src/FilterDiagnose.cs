@@ -180,7 +180,7 @@ namespace GwBaseDefines
             // group address in the source colour.
             m_Protokoll.Add(BuildPhysAddr(m_RxSource), m_ColorDestination);
             m_Protokoll.Add(" Addr:", m_ColorText);
-            m_Protokoll.Add(BuildKnxAddr(m_RxDestination), m_ColorSource);
+            m_Protokoll.Add(BuildKnxAddr(m_Notification, m_RxDestination), m_ColorSource);
             m_Protokoll.Add(" Value:", m_ColorText);
             m_Protokoll.Add(m_RxValue, m_ColorValue);
             m_StartOfLine = true;
@@ -217,9 +217,9 @@ namespace GwBaseDefines
         /// </summary>
         /// <param name="_GrpAddr">Gruppenadresse</param>
         /// <returns></returns>
-        private string BuildKnxAddr(int _GrpAddr)
+        public static string BuildKnxAddr(KNXGrpNotification _Notification, int _GrpAddr)
         {
-            switch (m_Notification)
+            switch (_Notification)
             {
                 case (KNXGrpNotification.dreistufig):
                 default:

@@ -47,7 +47,7 @@ namespace AppCore.Tests
             Assert.NotEqual(germanError, texte.sError);
         }
 
-        private static T Field<T>(object _Owner, string _Name)
+        internal static T Field<T>(object _Owner, string _Name)
         {
             return (T)_Owner.GetType().GetField(_Name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_Owner);
         }
