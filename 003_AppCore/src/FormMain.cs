@@ -240,13 +240,6 @@ namespace AppCore
 
         #region member
         private const int constMaxLastProjects = 8;
-        private const string constImageRoot = "13516111_16_16.png";
-        private const string constImageObject = "KNXObject.png";
-        private const string constImageGA = "GASub.png";
-        private const string constImageGAUndef = "GASubUndef.png";
-        private const string constImageGARoot = "GARoot.png";
-        private const string constImageGAMain = "GAMain.png";
-        private const string constImageGAMiddle = "GAMiddle.png";
 
         private string[] m_Args;
         private ProfileInfo m_Profile;
@@ -265,6 +258,7 @@ namespace AppCore
         {
             m_Args = _Args;
             InitializeComponent();
+            InitTrees();
 
             m_Profile = new ProfileInfo();
             m_Language = new Language(m_Profile.GetString(ProfileConst.LANGUAGE, ProfileConst.SELECTED, Language.constDefaultId));
@@ -443,6 +437,7 @@ namespace AppCore
             m_Project.MngrKNXObj.LogMsg += new EventHandler<LogEvent>(Producer_LogMsg);
             m_Project.MngrKNXObj.Modified += new EventHandler<EventArgs>(Project_Modified);
             m_Project.MngrGrpAddrs.Modified += new EventHandler<EventArgs>(Project_Modified);
+            m_Project.MngrGrpAddrs.GrpAddrResources += new EventHandler<EventGrpAddrResources>(Project_GrpAddrResources);
             m_Modified = false;
             ShowProject();
         }
@@ -601,137 +596,14 @@ namespace AppCore
             stateModified.Text = m_Modified ? "*" : string.Empty;
             string name = m_ProjectPath == string.Empty ? Translated("Untitled") : Path.GetFileNameWithoutExtension(m_ProjectPath);
             Text = Translated("Caption") + " - " + name;
-        }
-
-        private string GrpAddrText(GwGroupAddress _GrpAddr)
-        {
-            return FilterDiagnose.BuildKnxAddr(m_Project.Notification, _GrpAddr.Value) + " " + _GrpAddr.Name;
-        }
-
-        private static TreeNode AddNode(TreeNodeCollection _Nodes, string _Text, string _ImageKey, object _Tag)
-        {
-            TreeNode node = _Nodes.Add(_Text);
-            node.ImageKey = _ImageKey;
-            node.SelectedImageKey = _ImageKey;
-            node.Tag = _Tag;
-            return node;
-        }
-
-        /// <summary>
-        /// Root, objects, their group addresses, and under each group address its Rx and Tx
-        /// strings with their values.
-        /// </summary>
-        private void BuildTreeGateway()
-        {
-            treeViewKNXGateway.BeginUpdate();
-            treeViewKNXGateway.Nodes.Clear();
-            TreeNode root = AddNode(treeViewKNXGateway.Nodes, Translated("treeRootGateway"), constImageRoot, m_Project);
-            foreach (GwKNXObject obj in m_Project.MngrKNXObj.GatewayObjects)
-            {
-                TreeNode objNode = AddNode(root.Nodes, string.Format("{0}: {1}", obj.KnxObjNumber, obj.Name), constImageObject, obj);
-                foreach (GwGroupAddress ga in obj.GrpAddrList)
-                {
-                    TreeNode gaNode = AddNode(objNode.Nodes, GrpAddrText(ga), ga.DPT == KNX_DPT_Typ.DPT_Undefined ? constImageGAUndef : constImageGA, ga);
-                    AddStringValueNodes(gaNode, ga, ga.RxData, "Rx");
-                    AddStringValueNodes(gaNode, ga, ga.TxData, "Tx");
-                }
-            }
-            root.Expand();
-            treeViewKNXGateway.EndUpdate();
-        }
-
-        private void AddStringValueNodes(TreeNode _Node, GwGroupAddress _GrpAddr, GwStringValues _Values, string _Direction)
-        {
-            foreach (GwStringValue value in _Values.LstStrVal)
-            {
-                Strings.StringItem item = m_Project.FindStringItem(value.Handle);
-                string text;
-                if (!ConvertKNXStringData.ToString(out text, value.Value, ConvertKNXStringDataTyp.FromDPT(_GrpAddr.DPT)))
-                    text = BitConverter.ToString(value.Value);
-                AddNode(_Node.Nodes, string.Format("{0}: '{1}' = {2}", _Direction, item == null ? string.Empty : item.Text, text), constImageGA, value);
-            }
-        }
-
-        /// <summary>
-        /// Root, the ranges with their sub-ranges, and the group addresses in each range.
-        /// </summary>
-        private void BuildTreeGrpAddr()
-        {
-            treeViewKNXGrpAddr.BeginUpdate();
-            treeViewKNXGrpAddr.Nodes.Clear();
-            TreeNode root = AddNode(treeViewKNXGrpAddr.Nodes, Translated("treeRootGrpAddr"), constImageGARoot, m_Project.MngrGrpAddrs);
-            AddRangeNodes(root, m_Project.MngrGrpAddrs.Ranges, constImageGAMain);
-            root.Expand();
-            treeViewKNXGrpAddr.EndUpdate();
-        }
-
-        private void AddRangeNodes(TreeNode _Node, System.Collections.Generic.List<KNXGroupRange> _Ranges, string _ImageKey)
-        {
-            foreach (KNXGroupRange range in _Ranges)
-            {
-                TreeNode rangeNode = AddNode(_Node.Nodes, range.Name, _ImageKey, range);
-                AddRangeNodes(rangeNode, range.Childs, constImageGAMiddle);
-                foreach (GwGroupAddress ga in range.GrpAddrs)
-                {
-                    AddNode(rangeNode.Nodes, GrpAddrText(ga), ga.DPT == KNX_DPT_Typ.DPT_Undefined ? constImageGAUndef : constImageGA, ga);
-                }
-            }
+            menuNotification3GAs.Checked = m_Project.Notification == KNXGrpNotification.dreistufig;
+            menuNotification2GAs.Checked = m_Project.Notification == KNXGrpNotification.zweistufig;
+            menuNotificationFree.Checked = m_Project.Notification == KNXGrpNotification.userdefined;
+            ShowGrpAddrResources(m_Project.MngrGrpAddrs.Count, DefinesStandardGateway.const_MaxAnzahlGrpAddr);
         }
         #endregion
 
         #region placeholders: jobs of the later issues named in each region
-        // issue 5
-        private void cmGAGaReadOnRestart_Click(object sender, EventArgs e) { }
-        private void cmGAGrpAddrDel_Click(object sender, EventArgs e) { }
-        private void cmGAGrpAddrEditName_Click(object sender, EventArgs e) { }
-        private void cmGARangeCollapse_Click(object sender, EventArgs e) { }
-        private void cmGARangeDelete_Click(object sender, EventArgs e) { }
-        private void cmGARangeEditName_Click(object sender, EventArgs e) { }
-        private void cmGARangeExpandAll_Click(object sender, EventArgs e) { }
-        private void cmGARangeExpand_Click(object sender, EventArgs e) { }
-        private void cmGARangeInsertGrpAddr_Click(object sender, EventArgs e) { }
-        private void cmGARangeInsertRange_Click(object sender, EventArgs e) { }
-        private void cmGARootCollapse_Click(object sender, EventArgs e) { }
-        private void cmGARootExpandAll_Click(object sender, EventArgs e) { }
-        private void cmGARootExpand_Click(object sender, EventArgs e) { }
-        private void cmGARootInsertRange_Click(object sender, EventArgs e) { }
-        private void cmGwAddRxString_Click(object sender, EventArgs e) { }
-        private void cmGwAddTxString_Click(object sender, EventArgs e) { }
-        private void cmGwDelGa_Click(object sender, EventArgs e) { }
-        private void cmGwEditGaName_Click(object sender, EventArgs e) { }
-        private void cmGwGaReadOnRestart_Click(object sender, EventArgs e) { }
-        private void cmGwGwRootCollapse_Click(object sender, EventArgs e) { }
-        private void cmGwObjCollapse_Click(object sender, EventArgs e) { }
-        private void cmGwObjDel_Click(object sender, EventArgs e) { }
-        private void cmGwObjExpand_Click(object sender, EventArgs e) { }
-        private void cmGwObjNameEdit_Click(object sender, EventArgs e) { }
-        private void cmGwRootAddObj_Click(object sender, EventArgs e) { }
-        private void cmGwRootExpandAll_Click(object sender, EventArgs e) { }
-        private void cmGwRootExpand_Click(object sender, EventArgs e) { }
-        private void cmGwStrAddRxItem_Click(object sender, EventArgs e) { }
-        private void cmGwStrAddTxItem_Click(object sender, EventArgs e) { }
-        private void cmGwStrDelRxItem_Click(object sender, EventArgs e) { }
-        private void cmGwStrDelTxItem_Click(object sender, EventArgs e) { }
-        private void cmGwStrEditRxString_Click(object sender, EventArgs e) { }
-        private void cmGwStrEditRxValue_Click(object sender, EventArgs e) { }
-        private void cmGwStrEditTxString_Click(object sender, EventArgs e) { }
-        private void cmGwStrEditTxValue_Click(object sender, EventArgs e) { }
-        private void cmSortNamesToLower_Click(object sender, EventArgs e) { }
-        private void cmSortNamesToUpper_Click(object sender, EventArgs e) { }
-        private void cmdSortDPTtoLower_Click(object sender, EventArgs e) { }
-        private void cmdSortDPTtoUpper_Click(object sender, EventArgs e) { }
-        private void cmdSortObjNrToLower_Click(object sender, EventArgs e) { }
-        private void cmdSortObjNrToUpper_Click(object sender, EventArgs e) { }
-        private void contextMenuGAGrpAddr_Opening(object sender, System.ComponentModel.CancelEventArgs e) { }
-        private void contextMenuGARange_Opening(object sender, System.ComponentModel.CancelEventArgs e) { }
-        private void contextMenuGARoot_Opening(object sender, System.ComponentModel.CancelEventArgs e) { }
-        private void contextMenuGwGrpAddr_Opening(object sender, System.ComponentModel.CancelEventArgs e) { }
-        private void contextMenuGwRxString_Opening(object sender, System.ComponentModel.CancelEventArgs e) { }
-        private void contextMenuGwTxString_Opening(object sender, System.ComponentModel.CancelEventArgs e) { }
-        private void menuDebugReNewGrpAddr_Click(object sender, EventArgs e) { }
-        private void menuNotification2GAs_Click(object sender, EventArgs e) { }
-        private void menuNotification3GAs_Click(object sender, EventArgs e) { }
-        private void menuNotificationFree_Click(object sender, EventArgs e) { }
         // issue 6
         private void menuChangeSetupInterface_Click(object sender, EventArgs e) { }
         private void menuSetupGatewayEMail_Click(object sender, EventArgs e) { }

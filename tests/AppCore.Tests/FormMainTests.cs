@@ -10,11 +10,15 @@ using Xunit;
 
 namespace AppCore.Tests
 {
-    public class FormMainTests : IDisposable
+    /// <summary>
+    /// Each test gets its own LocalApplicationData (profile, log) and answers the dialogs the
+    /// main window opens.
+    /// </summary>
+    public abstract class FormTestBase : IDisposable
     {
-        private readonly string m_Folder;
+        protected readonly string m_Folder;
 
-        public FormMainTests()
+        protected FormTestBase()
         {
             m_Folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(m_Folder);
@@ -32,6 +36,52 @@ namespace AppCore.Tests
             return (T)_Owner.GetType().GetField(_Name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_Owner);
         }
 
+        /// <summary>
+        /// Lets _Handle answer the next dialog that opens (it returns true for the one it took).
+        /// </summary>
+        internal static void Answer(Func<Form, bool> _Handle)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form open in new System.Collections.ArrayList(Application.OpenForms))
+                {
+                    if (!open.Visible || !_Handle(open)) continue;
+                    timer.Stop();
+                    return;
+                }
+            };
+            timer.Start();
+        }
+
+        internal static void AnswerInput(params string[] _Values)
+        {
+            Answer(open =>
+            {
+                if (!(open is AppCore.Forms.FormInput)) return false;
+                Control[] inputs = Field<Control[]>(open, "m_Inputs");
+                for (int i = 0; i < _Values.Length; i++) inputs[i].Text = _Values[i];
+                Field<Button>(open, "buttonOk").PerformClick();
+                return true;
+            });
+        }
+
+        /// <summary>
+        /// Answers the next message box with _Result and keeps its text.
+        /// </summary>
+        internal static System.Collections.Generic.List<string> AnswerMessage(DialogResult _Result = DialogResult.OK)
+        {
+            System.Collections.Generic.List<string> texts = new System.Collections.Generic.List<string>();
+            Answer(open =>
+            {
+                if (open.GetType().Name != "MessageBoxForm") return false;
+                texts.Add(Field<string>(open, "msgbox_text"));
+                open.DialogResult = _Result;
+                return true;
+            });
+            return texts;
+        }
+
         internal static FormMain Start(params string[] _Args)
         {
             FormMain form = new FormMain(_Args);
@@ -40,14 +90,17 @@ namespace AppCore.Tests
             return form;
         }
 
-        private string SavedProject(string _Name)
+        protected string SavedProject(string _Name)
         {
             GatewayProject project = ProjectTests.BuildProject();
             string file = Path.Combine(m_Folder, _Name + ".eg4");
             project.Save(file);
             return file;
         }
+    }
 
+    public class FormMainTests : FormTestBase
+    {
         [Fact]
         public void OpensTheProjectNamedAtTheStartAndShowsItInBothTrees()
         {
@@ -79,7 +132,14 @@ namespace AppCore.Tests
 
             Field<ToolStripMenuItem>(form, "menuFileNew").PerformClick();
             Assert.Empty(Field<GatewayProject>(form, "m_Project").MngrKNXObj.GatewayObjects);
+
+            Field<GatewayProject>(form, "m_Project").MngrKNXObj.Add(GatewayProtocolType.ASCII);
+            AnswerMessage(DialogResult.Cancel);
             form.Close();
+            Assert.False(form.IsDisposed);
+            AnswerMessage(DialogResult.No);
+            form.Close();
+            Assert.True(form.IsDisposed);
         }
 
         [Fact]
@@ -108,19 +168,13 @@ namespace AppCore.Tests
             FormMain form = Start();
             ToolStripMenuItem file = Field<ToolStripMenuItem>(form, "menuFile");
             string german = file.Text;
-            Timer answer = new Timer { Interval = 200 };
-            answer.Tick += (s, e) =>
+            Answer(open =>
             {
-                foreach (Form open in Application.OpenForms)
-                {
-                    if (!(open is AppLanguage.FormSelectLanguage)) continue;
-                    answer.Stop();
-                    LanguageTests.Field<ComboBox>(open, "comboBoxLanguage").Text = "English";
-                    LanguageTests.Field<Button>(open, "buttonOk").PerformClick();
-                    return;
-                }
-            };
-            answer.Start();
+                if (!(open is AppLanguage.FormSelectLanguage)) return false;
+                Field<ComboBox>(open, "comboBoxLanguage").Text = "English";
+                Field<Button>(open, "buttonOk").PerformClick();
+                return true;
+            });
             Field<ToolStripMenuItem>(form, "menuLanguage").PerformClick();
             Assert.NotEqual(german, file.Text);
             Field<ToolStripMenuItem>(form, "menuLogDebug").PerformClick();

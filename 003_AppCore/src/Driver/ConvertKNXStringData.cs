@@ -126,8 +126,7 @@ namespace AppCore.Driver
               return false;
             double x = DPT9.BigEndianToDouble(_Data);
             _sResult = string.Format("{0}", x);
-
-            return false;
+            return true;
 
           case GwBaseDefines.KNX_DPT_Typ.DPT_TIMEDAY:
             if (_Data.Length != 3)
@@ -229,10 +228,13 @@ namespace AppCore.Driver
               fl.Byte2 = _Data[2];
               fl.Byte3 = _Data[3];
               _sResult = string.Format("{0}", fl.ftData);
-            return false;
+            return true;
 
           case GwBaseDefines.KNX_DPT_Typ.DPT_STRING:
-            return false;
+            if (_Data.Length > 14)
+              return false;
+            _sResult = Encoding.ASCII.GetString(_Data);
+            return true;
           }
         }
       catch

@@ -63,6 +63,27 @@ namespace AppCore.Konnex
             return range;
         }
         /// <summary>
+        /// Removes a range (with all it holds) or a group address from the tree.
+        /// </summary>
+        public void Remove(object _Item)
+        {
+            RemoveFrom(Ranges, _Item);
+            fireModified();
+            fireGrpAddrResources();
+        }
+        private static bool RemoveFrom(List<KNXGroupRange> _Ranges, object _Item)
+        {
+            KNXGroupRange range = _Item as KNXGroupRange;
+            if (range != null && _Ranges.Remove(range)) return true;
+            foreach (KNXGroupRange parent in _Ranges)
+            {
+                GwGroupAddress GrpAddr = _Item as GwGroupAddress;
+                if (GrpAddr != null && parent.GrpAddrs.Remove(GrpAddr)) return true;
+                if (RemoveFrom(parent.Childs, _Item)) return true;
+            }
+            return false;
+        }
+        /// <summary>
         /// Null, and nothing added, when the maximum is reached.
         /// </summary>
         public GwGroupAddress AddGrpAddr(KNXGroupRange _Range, int _Value, string _Name, KNX_DPT_Typ _DPT)
