@@ -270,6 +270,7 @@ namespace AppCore
 
             m_LastProjects = new LastProjects(m_Profile.GetInt(ProfileConst.LAST_PROJECTS, ProfileConst.MAX_LAST_PROJECTS, constMaxLastProjects), menuLastProjects);
             m_LastProjects.LastProjecEvent += new EventHandler<LastProjectArgs>(LastProjects_LastProjecEvent);
+            LoadPcSetup();
 
             SetProject(new GatewayProject(), string.Empty);
         }
@@ -600,31 +601,11 @@ namespace AppCore
             menuNotification2GAs.Checked = m_Project.Notification == KNXGrpNotification.zweistufig;
             menuNotificationFree.Checked = m_Project.Notification == KNXGrpNotification.userdefined;
             ShowGrpAddrResources(m_Project.MngrGrpAddrs.Count, DefinesStandardGateway.const_MaxAnzahlGrpAddr);
+            ShowSetup();
         }
         #endregion
 
         #region placeholders: jobs of the later issues named in each region
-        // issue 6
-        private void menuChangeSetupInterface_Click(object sender, EventArgs e) { }
-        private void menuSetupGatewayEMail_Click(object sender, EventArgs e) { }
-        private void menuSetupGatewayInterfaces_Click(object sender, EventArgs e) { }
-        private void menuSetupGatewayKNX_Click(object sender, EventArgs e) { }
-        private void menuSetupPcEthernet_Click(object sender, EventArgs e) { }
-        private void menuSetupPcRS232_Click(object sender, EventArgs e) { }
-        private void speedButtonInterfacePC_Click(object sender, EventArgs e) { }
-        private void speedButtonSetupPcEthernet_Click(object sender, EventArgs e) { }
-        private void speedButtonSetupPcRS232_Click(object sender, EventArgs e) { }
-        private void stateInterfaceInfo_Click(object sender, EventArgs e) { }
-        private void stateInterface_Click(object sender, EventArgs e) { }
-        private void stateProtocol_Click(object sender, EventArgs e) { }
-        private void statusPhysAddr_Click(object sender, EventArgs e) { }
-        // issue 7
-        private void menuSetupGatewayEMailEvents_Click(object sender, EventArgs e) { }
-        private void menuStringEdit_Click(object sender, EventArgs e) { }
-        private void menuStringExport_Click(object sender, EventArgs e) { }
-        private void menuStringImport_Click(object sender, EventArgs e) { }
-        private void menuStringInternetSuche_Click(object sender, EventArgs e) { }
-        private void menuStringTermination_Click(object sender, EventArgs e) { }
         // issue 8
         private void menuDebugGatewayClose_Click(object sender, EventArgs e) { }
         private void menuDebugGatewayOpen_Click(object sender, EventArgs e) { }

@@ -91,5 +91,16 @@ namespace AppCore
         /// numbers.
         /// </summary>
         internal static string CNT_PROJECTS = "cntProjects";
+        /// <summary>
+        /// The PC's link to the gateway, in section SETUP.
+        /// </summary>
+        internal static string PC_RS232_PORT_NAME = "PcRS232PortName";
+        internal static string PC_IP_ADDRESS = "PcIPAddress";
+        internal static string PC_IP_PORT = "PcIPPort";
+        /// <summary>
+        /// A dialog's place on the screen, in the dialog's own section.
+        /// </summary>
+        internal static string LEFT = "Left";
+        internal static string TOP = "Top";
     }
 }

@@ -33,7 +33,9 @@ namespace AppCore.Tests
 
         internal static T Field<T>(object _Owner, string _Name)
         {
-            return (T)_Owner.GetType().GetField(_Name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_Owner);
+            Type type = _Owner.GetType();
+            while (type.GetField(_Name, BindingFlags.NonPublic | BindingFlags.Instance) == null) type = type.BaseType;
+            return (T)type.GetField(_Name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_Owner);
         }
 
         /// <summary>
@@ -80,6 +82,20 @@ namespace AppCore.Tests
                 return true;
             });
             return texts;
+        }
+
+        /// <summary>
+        /// Answers the next file dialog of _Dialog with the file _Path.
+        /// </summary>
+        internal static void AnswerFile(FileDialog _Dialog, string _Path)
+        {
+            Answer(open =>
+            {
+                if (open != Field<Form>(_Dialog, "form")) return false;
+                Field<ComboBox>(_Dialog, "fileNameComboBox").Text = _Path;
+                Field<Button>(_Dialog, "openSaveButton").PerformClick();
+                return true;
+            });
         }
 
         internal static FormMain Start(params string[] _Args)

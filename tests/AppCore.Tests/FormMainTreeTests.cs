@@ -83,7 +83,7 @@ namespace AppCore.Tests
             KNXGroupRange eg = project.MngrGrpAddrs.Ranges[0].Childs[0];
             Assert.Equal(new[] { 0x0A05, 0x0A06 }, eg.GrpAddrs.ConvertAll(ga => ga.Value).ToArray());
             Assert.Equal("1/2/5 Temp EG", Select(form, "treeViewKNXGrpAddr", 0, 0, 0).Text);
-            Assert.Equal("GA: 2/2000", Field<ToolStripStatusLabel>(form, "statusResourcecGrpAddr").Text);
+            Assert.Equal("GA:2/2000", Field<ToolStripStatusLabel>(form, "statusResourcecGrpAddr").Text);
 
             TreeNode obj = Select(form, "treeViewKNXGateway", 0);
             Drop(form, eg.GrpAddrs[0], obj);

@@ -117,7 +117,7 @@ namespace AppCore.Tests
             Assert.Throws<System.ArgumentOutOfRangeException>(() => DPT9.DoubleToBigEndian(700000));
         }
 
-        private class Compiler : GatewayBase
+        internal class Compiler : GatewayBase
         {
             public GwKNXTrigger Trigger(GatewayProject _Project, EMailTriggerKonnex _Trigger)
             {
