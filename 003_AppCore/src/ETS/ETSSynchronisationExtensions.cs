@@ -225,7 +225,7 @@ namespace AppCore.ETS
     /// Copies gateway group ranges recursively into the tool's range tree. A start of 0 becomes 1,
     /// while the end is still computed from the raw start, e.g. start 0, size 256 gives 1..255.
     /// </summary>
-    internal void AddGroupRangeToETS(ref System.Collections.Generic.List<LKRange> _ETSRanges, System.Collections.Generic.List<KNXGroupRange> _GwRanges)
+    internal static void AddGroupRangeToETS(ref System.Collections.Generic.List<LKRange> _ETSRanges, System.Collections.Generic.List<KNXGroupRange> _GwRanges)
       {
       foreach (KNXGroupRange _Range in _GwRanges)
         {
@@ -239,21 +239,22 @@ namespace AppCore.ETS
         _ETSRanges.Add(_ETSRange);
         // The child list is filled through its ref field, so each nested LKRange must already have
         // its Ranges list created.
-        this.AddGroupRangeToETS(ref _ETSRange.Ranges, _Range.Childs);
+        AddGroupRangeToETS(ref _ETSRange.Ranges, _Range.Childs);
         }
       }
 
     /// <summary>
-    /// Reverse of AddGroupRangeToETS: a start of 1 is mapped back to 0, so a range that really
-    /// began at 1 also ends up at 0.
+    /// Reverse of AddGroupRangeToETS: a start of 1 is mapped back to 0 when the range ends just
+    /// before a multiple of 256 (a main or middle group), so only such a range that really began
+    /// at 1 also ends up at 0.
     /// </summary>
-    internal void AddGroupRangeToGateway(MngrKNXGrpAddrs _MngrGrpAddrs, List<LKRange> _ETSRanges)
+    internal static void AddGroupRangeToGateway(MngrKNXGrpAddrs _MngrGrpAddrs, List<LKRange> _ETSRanges)
       {
       foreach (LKRange _Range in _ETSRanges)
         {
         string _Name = _Range.Name;
         int _RangeStart = _Range.RangeStart;
-        if (_RangeStart == 1)
+        if (_RangeStart == 1 && (_Range.RangeEnd + 1) % 256 == 0)
           _RangeStart = 0;
         int _RangeEnd = _Range.RangeEnd;
         HelperGrpAddrs.AddRange(_MngrGrpAddrs, _RangeStart, _RangeEnd, _Name);
@@ -261,7 +262,7 @@ namespace AppCore.ETS
         // manager.
         if (_Range.Ranges != null && _Range.Ranges.Count > 0)
           {
-          this.AddGroupRangeToGateway(_MngrGrpAddrs, _Range.Ranges);
+          AddGroupRangeToGateway(_MngrGrpAddrs, _Range.Ranges);
           }
         }
       }
