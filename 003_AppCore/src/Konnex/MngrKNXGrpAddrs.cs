@@ -50,6 +50,15 @@ namespace AppCore.Konnex
             fireGrpAddrResources();
         }
         /// <summary>
+        /// Replaces the whole tree by _Ranges (an import built in another manager).
+        /// </summary>
+        public void SetRanges(List<KNXGroupRange> _Ranges)
+        {
+            Ranges = _Ranges;
+            fireModified();
+            fireGrpAddrResources();
+        }
+        /// <summary>
         /// Adds the range under _Parent, or at the top when _Parent is null.
         /// </summary>
         public KNXGroupRange AddRange(KNXGroupRange _Parent, string _Name, int _StartAddr, int _Size)
