@@ -42,10 +42,9 @@ namespace AppCore.Compiler {
 		private const string constValue_Enabled = "enable";
 		private const string constValue_Disabled = "disable";
 		/// <summary>
-		/// Escaped text; XmlTextWriter escapes the ampersand again when writing it as element
-		/// content.
+		/// Written as element text, which XmlTextWriter escapes once.
 		/// </summary>
-		private const string constValue_None = "&#60;None&#62;";
+		private const string constValue_None = "<None>";
 
 		public AlleGwXPort(int _StartAddress) : base(_StartAddress) {
 		}
@@ -72,6 +71,7 @@ namespace AppCore.Compiler {
 			}
 
 			string sPath = Defines.HostEMailPath;
+			Directory.CreateDirectory(Path.GetDirectoryName(sPath));
 			// Text file uses a fixed order, one value per line, a blank line between entries;
 			// empty strings are written as "<empty>".
 			TextWriter tw = new StreamWriter(sPath);
@@ -131,7 +131,8 @@ namespace AppCore.Compiler {
 				BuildSetupConfigItem(writer, constName_Bootp, constValue_Disabled);
 				BuildSetupConfigItem(writer, constName_DHCP, constValue_Disabled);
 
-				sValue = _IPSetup.Address;
+				// The mask goes with the address (CIDR); without it the XPort takes the class mask.
+				sValue = _IPSetup.Address + "/" + PrefixLength(_IPSetup.Mask);
 				BuildSetupConfigItem(writer, constName_IPAddr, sValue);
 
 				sValue = _IPSetup.Gateway;
@@ -160,6 +161,19 @@ namespace AppCore.Compiler {
 			writer.WriteEndElement();
 		}
 
+		/// <summary>
+		/// Number of set bits of the mask: 255.255.255.0 gives 24.
+		/// </summary>
+		private int PrefixLength(string _Mask) {
+			int iBits = 0;
+			foreach (byte b in System.Net.IPAddress.Parse(_Mask).GetAddressBytes()) {
+				for (int i = 0; i < 8; i++) {
+					if ((b & (0x80 >> i)) != 0) iBits++;
+				}
+			}
+			return iBits;
+		}
+
 		private void BuildSetupTunnel(
 			XmlTextWriter writer,
 			GatewayIPSetup _IPSetup) {
@@ -177,6 +191,7 @@ namespace AppCore.Compiler {
 
 		public void BuildSetup(GatewayIPSetup _IPSetup) {
 			string sPath = Defines.BuildHostSetupPath();
+			Directory.CreateDirectory(Path.GetDirectoryName(sPath));
 
 			string sDocType = String.Empty;
 			sDocType += "<!ELEMENT configrecord (configgroup+)>   ";
