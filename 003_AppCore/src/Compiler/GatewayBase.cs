@@ -15,6 +15,26 @@ namespace AppCore.Compiler {
 	public class GatewayBase {		
 		public event EventHandler<LogEvent> Log;
 
+		private string m_ErrorKey = string.Empty;
+		private object[] m_ErrorArgs = new object[0];
+
+		/// <summary>
+		/// Language key (section FormMain) of the last refusal's message; its arguments in ErrorArgs.
+		/// </summary>
+		public string ErrorKey {
+			get { return m_ErrorKey; }
+		}
+		public object[] ErrorArgs {
+			get { return m_ErrorArgs; }
+		}
+
+		protected bool Refuse(string _Key, params object[] _Args) {
+			m_ErrorKey = _Key;
+			m_ErrorArgs = _Args;
+			ggfLogInfo("Refuse", _Key);
+			return false;
+		}
+
 		protected void ggfLogInfo(string _Function, string _Message) {
 			if (Log == null) return;
 			Log(this, new LogEvent(LogLevel.Info, _Message, "Compiler", _Function));
