@@ -52,6 +52,20 @@ namespace AppCore
             }
 
         /// <summary>
+        /// The inverse of ToKnxU8Typ: the first name in enum order with that code, so 0 gives
+        /// DPT_Switch (not DPT_Bool) and 3 DPT_Value_1_Ucount (not DPT_Value_1_Count);
+        /// DPT_Undefined for a code no name has.
+        /// </summary>
+        public static KNX_DPT_Typ FromKnxU8Typ(byte _Code)
+            {
+            for (KNX_DPT_Typ dpt = KNX_DPT_Typ.DPT_Switch; dpt <= KNX_DPT_Typ.DPT_String_ASCII; dpt++)
+                {
+                if (ToKnxU8Typ(dpt) == _Code) return dpt;
+                }
+            return KNX_DPT_Typ.DPT_Undefined;
+            }
+
+        /// <summary>
         /// This is the only table that also maps DPT_Undefined. Types with different byte codes can
         /// still share an EIS type; for example scaling, the signed 1-byte counter and both bit
         /// fields all give EIS_Int8.

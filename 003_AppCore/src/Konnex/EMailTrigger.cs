@@ -28,6 +28,21 @@ namespace AppCore.Konnex
             }
             return Value;
         }
+
+        /// <summary>
+        /// The inverse of ConvertDataToUInt32: the number ConvertKNXStringData reads from the
+        /// value's bytes; 0 for UINVALID or bytes the DPT has no number for.
+        /// </summary>
+        public static double ConvertUInt32ToData(KNX_DPT_Typ _Typ, uint _Value)
+        {
+            byte[] Data = null;
+            string sText;
+            KNX_DPT_Typ Typ = ConvertKNXStringDataTyp.FromDPT(_Typ);
+            byte[] Array = new byte[] { (byte)_Value, (byte)(_Value >> 8), (byte)(_Value >> 16), (byte)(_Value >> 24) };
+            if (_Typ == KNX_DPT_Typ.UINVALID || !ConvertKNXStringData.FromByteArray(ref Data, Typ, Array) || !ConvertKNXStringData.ToString(out sText, Data, Typ))
+                return 0;
+            return Convert.ToDouble(sText);
+        }
     }
 
     /// <summary>
