@@ -620,17 +620,6 @@ namespace AppCore
         private void actionDownloadFirmwareSelect(object sender, EventArgs e) { }
         private void actionReconstruction(object sender, EventArgs e) { }
         private void menuFileFromDevice_Click(object sender, EventArgs e) { }
-        // issue 11
-        private void cmGARootExportETS3_Click(object sender, EventArgs e) { }
-        private void cmGARootExportETS4_Click(object sender, EventArgs e) { }
-        private void cmGARootImportCVS_Click(object sender, EventArgs e) { }
-        private void cmGARootImportXML_Click(object sender, EventArgs e) { }
-        private void menuExportEts3GAs_Click(object sender, EventArgs e) { }
-        private void menuExportEts4GAs_Click(object sender, EventArgs e) { }
-        private void menuImportEts3GAs_Click(object sender, EventArgs e) { }
-        private void menuImportEts4GAs_Click(object sender, EventArgs e) { }
-        private void menuImportKnxGate2_Click(object sender, EventArgs e) { }
-        private void menuImportKnxGate_Click(object sender, EventArgs e) { }
         // issue 12
         private void menuEtsSync_Click(object sender, EventArgs e) { }
         // issue 13

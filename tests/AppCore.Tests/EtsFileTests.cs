@@ -149,4 +149,24 @@ namespace AppCore.Tests
             Assert.Throws<InvalidDataException>(() => KNXGateImport.ImportEG3(file));
         }
     }
+
+    public class EtsMenuTests : FormTestBase
+    {
+        [Fact]
+        public void GroupAddressesAreExportedAndImportedThroughTheMenus()
+        {
+            FormMain form = Start(SavedProject("house"));
+            string file = Path.Combine(m_Folder, "ga.xml");
+            AnswerFile(Field<System.Windows.Forms.FileDialog>(form, "saveFileDialogETS4Export"), file);
+            AnswerMessage();
+            Field<System.Windows.Forms.ToolStripMenuItem>(form, "cmGARootExportETS4").PerformClick();
+            Field<GatewayProject>(form, "m_Project").MngrGrpAddrs.Clear();
+            AnswerFile(Field<System.Windows.Forms.FileDialog>(form, "openFileDialogXMLImport"), file);
+            AnswerMessage();
+            Field<System.Windows.Forms.ToolStripMenuItem>(form, "menuImportEts4GAs").PerformClick();
+            Assert.Equal("1/517 Temp EG", Field<System.Windows.Forms.TreeView>(form, "treeViewKNXGrpAddr").Nodes[0].Nodes[0].Nodes[0].Text);
+            AnswerMessage(System.Windows.Forms.DialogResult.No);
+            form.Close();
+        }
+    }
 }
