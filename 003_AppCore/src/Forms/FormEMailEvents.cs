@@ -63,7 +63,7 @@ namespace AppCore.Forms
             ShowIcon = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new Size(560, 420);
+            ClientSize = new Size(560, 460);
 
             string[] triggers = { _Texte.sPrintNoTrigger, _Texte.sPrintEMail1Event, _Texte.sPrintEMail2Event, _Texte.sPrintEMail3Event };
             // indexed by GatewayEMailOperator: Equal .. LowerOrEqual, Aus
