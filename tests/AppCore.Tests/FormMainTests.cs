@@ -48,7 +48,7 @@ namespace AppCore.Tests
             {
                 foreach (Form open in new System.Collections.ArrayList(Application.OpenForms))
                 {
-                    if (!open.Visible || !_Handle(open)) continue;
+                    if (!open.Visible || open.DialogResult != DialogResult.None || !_Handle(open)) continue;
                     timer.Stop();
                     return;
                 }

@@ -1,0 +1,76 @@
+using System.Windows.Forms;
+using AppCore.Project;
+using Xunit;
+
+namespace AppCore.Tests
+{
+    public class SetupTests : FormTestBase
+    {
+        private static void Click(FormMain _Form, string _Item)
+        {
+            Field<ToolStripMenuItem>(_Form, _Item).PerformClick();
+        }
+
+        private static void AnswerDialog<T>(string _Button, System.Action<Form> _Edit) where T : Form
+        {
+            Answer(open =>
+            {
+                if (!(open is T)) return false;
+                _Edit(open);
+                Field<Button>(open, _Button).PerformClick();
+                return true;
+            });
+        }
+
+        [Fact]
+        public void PcLinkIsSwitchedAndKeptInTheProfile()
+        {
+            FormMain form = Start();
+            ToolStripStatusLabel info = Field<ToolStripStatusLabel>(form, "stateInterfaceInfo");
+            Assert.StartsWith(new GwBaseDefines.RS232Setup().PortName + ":115200", info.Text);
+            AnswerInput("127.0.0.1", "10005");
+            Click(form, "menuSetupPcEthernet");
+            Field<ToolStripStatusLabel>(form, "stateInterface").PerformClick();
+            Assert.Equal("127.0.0.1:10005", info.Text);
+            AnswerDialog<AppCore.Forms.FormInput>("buttonCancel", open => Field<Control[]>(open, "m_Inputs")[0].Text = "127.0.0.2");
+            Click(form, "menuSetupPcEthernet");
+            form.Close();
+
+            form = Start();
+            Assert.Equal("127.0.0.1:10005", Field<ToolStripStatusLabel>(form, "stateInterfaceInfo").Text);
+            form.Close();
+        }
+
+        [Fact]
+        public void GatewayDialogsChangeTheProjectOnOkOnly()
+        {
+            FormMain form = Start(SavedProject("house"));
+            GatewayProject project = Field<GatewayProject>(form, "m_Project");
+            AnswerDialog<FormSetupGatewayKNX>("buttonOk", open => Field<NumericUpDown>(open, "numericUpDownArea").Value = 3);
+            Click(form, "menuSetupGatewayKNX");
+            Assert.Equal(0x3203, project.KNXSetup.PhysAddr);
+            Assert.Equal("3.2.3", Field<ToolStripStatusLabel>(form, "statusPhysAddr").Text);
+            AnswerDialog<FormSetupGatewayKNX>("buttonCancel", open => Field<NumericUpDown>(open, "numericUpDownArea").Value = 4);
+            Click(form, "menuSetupGatewayKNX");
+            Assert.Equal(0x3203, project.KNXSetup.PhysAddr);
+
+            AnswerDialog<FormSetupGatewayEMail>("buttonCancel", open => Field<TextBox>(open, "textBoxHost1").Text = "cancelled");
+            Click(form, "menuSetupGatewayEMail");
+            Assert.Equal(string.Empty, project.SMTPSetups[0].Host);
+            AnswerDialog<FormSetupGatewayEMail>("buttonOk", open => Field<TextBox>(open, "textBoxHost1").Text = "smtp.local");
+            Click(form, "menuSetupGatewayEMail");
+            Assert.Equal("smtp.local", project.SMTPSetups[0].Host);
+
+            AnswerDialog<AppCore.Forms.FormInput>("buttonOk", open =>
+            {
+                Field<Control[]>(open, "m_Inputs")[0].Text = "RS485";
+                AnswerInput("38400", "7", "Two", "Even", "True");
+            });
+            Click(form, "menuSetupGatewayInterfaces");
+            Assert.Equal(38400, project.RS485Setup.BaudRate);
+            Assert.True(project.RS485Setup.FullDuplex);
+            AnswerMessage(DialogResult.No);
+            form.Close();
+        }
+    }
+}
