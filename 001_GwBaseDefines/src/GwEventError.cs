@@ -71,7 +71,9 @@ namespace GwBaseDefines
             /// <summary>Not Firmware 4v0.</summary>
             NotFirmeare4v0 = 5,
             /// <summary>Wrong Firmware Receice MSG.</summary>
-            WrongFirmware = 6
+            WrongFirmware = 6,
+            /// <summary>The gateway answered NACK (or a corrupt frame) to a request that expects a reply frame.</summary>
+            Nack = 7
         }
     }
 }

@@ -137,6 +137,14 @@ namespace AppCore.Gateway
             m_SerialPort.Close();
         }
         /// <summary>
+        /// The serial port runs nothing of its own after Close; this only makes sure it is closed.
+        /// </summary>
+        public void Terminate()
+        {
+            try { m_SerialPort.Close(); }
+            catch { }
+        }
+        /// <summary>
         /// Returns 0 on any failure, so a caller cannot tell a failed read from a read that found
         /// no bytes.
         /// </summary>

@@ -77,7 +77,7 @@ namespace AppCore.Gateway
             ErrorReceived(this, new GwErrorReceivedEventArgs(e.EventType));
         }
         /// <summary>
-        /// Only the TCP device offers this; callers holding just the interface cannot reach it.
+        /// Ends XPortTCPPort's foreground watcher thread; without it the process does not exit.
         /// </summary>
         public void Terminate()
         {

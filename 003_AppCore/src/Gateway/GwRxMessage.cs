@@ -214,8 +214,8 @@ namespace AppCore.Gateway
             return data;
         }
         /// <summary>
-        /// Big-endian: the bytes 0x12 0x34 give 0x1234. Reading past the buffer end throws
-        /// IndexOutOfRangeException, which Auswertung does not catch.
+        /// Big-endian: the bytes 0x12 0x34 give 0x1234. Auswertung checks the frame length first
+        /// (MinLength), so this never reads past the buffer end.
         /// </summary>
         private ushort GetWord(ref int _idxSrc)
         {
@@ -239,14 +239,41 @@ namespace AppCore.Gateway
             return (uint)val;
         }
         /// <summary>
+        /// Bytes (command, payload, checksum) a reply of this type needs at least; a shorter frame
+        /// would read past the buffer.
+        /// </summary>
+        private static int MinLength(byte _Command)
+        {
+            switch (_Command)
+            {
+                case GwDefines.constVersion:
+                case GwDefines.constDownload:
+                case GwDefines.constDownloadFW:
+                    return 1 + 2 + 1;
+                case GwDefines.constGetConfig:
+                    return 1 + 5 * 2 + 1;
+                case GwDefines.constFlashPageSize:
+                    return 1 + 4 + 1;
+                case GwDefines.constFlashEraseValue:
+                    return 1 + 1 + 1;
+                default:
+                    return 2;
+            }
+        }
+        /// <summary>
         /// Decodes one finished frame. The first byte selects the reply type and the payload
-        /// follows. A rejected frame is reported as a NACK quittung, so subscribers see it like a
-        /// gateway NACK.
+        /// follows. A rejected frame, or one too short for its type, is reported as a NACK
+        /// quittung, so subscribers see it like a gateway NACK and the receiver goes on.
         /// </summary>
         private void Auswertung()
         {
             if (!BuildBinBuffer())
             {
+                ggfMsgQuittung(GwDefines.constNACK);
+            }
+            else if (m_BinBuffer.Length == 0 || m_BinBuffer.Length < MinLength(m_BinBuffer[0]))
+            {
+                ggfMsgLog(BelreRia.LogLevel.Warning, string.Format("frame too short for its command ({0} bytes)", m_BinBuffer.Length), "Auswertung");
                 ggfMsgQuittung(GwDefines.constNACK);
             }
             else
