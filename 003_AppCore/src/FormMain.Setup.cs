@@ -52,6 +52,7 @@ namespace AppCore
             GatewayKNXPhysAddr physAddr = new GatewayKNXPhysAddr();
             physAddr.PhysAddr = m_Project.KNXSetup.PhysAddr;
             statusPhysAddr.Text = string.Format("{0}.{1}.{2}", KNXPhysAddr.GetArea(physAddr), KNXPhysAddr.GetLine(physAddr), KNXPhysAddr.GetDevice(physAddr));
+            ShowOpenState(m_GwCommunication.OpenState);
         }
 
         #region PC side

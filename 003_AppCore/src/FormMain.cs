@@ -271,6 +271,7 @@ namespace AppCore
             m_LastProjects = new LastProjects(m_Profile.GetInt(ProfileConst.LAST_PROJECTS, ProfileConst.MAX_LAST_PROJECTS, constMaxLastProjects), menuLastProjects);
             m_LastProjects.LastProjecEvent += new EventHandler<LastProjectArgs>(LastProjects_LastProjecEvent);
             LoadPcSetup();
+            InitGateway();
 
             SetProject(new GatewayProject(), string.Empty);
         }
@@ -307,6 +308,7 @@ namespace AppCore
                 return;
             }
             m_LastProjects.Save();
+            m_GwCommunication.Close();
             m_Log.Close();
         }
 
@@ -606,13 +608,6 @@ namespace AppCore
         #endregion
 
         #region placeholders: jobs of the later issues named in each region
-        // issue 8
-        private void menuDebugGatewayClose_Click(object sender, EventArgs e) { }
-        private void menuDebugGatewayOpen_Click(object sender, EventArgs e) { }
-        private void menuDebugGatewayRestart_Click(object sender, EventArgs e) { }
-        private void menuDebugGatewayVersion_Click(object sender, EventArgs e) { }
-        private void menuDiagnosticStart_Click(object sender, EventArgs e) { }
-        private void menuGetVersion_Click(object sender, EventArgs e) { }
         // issue 9
         private void actionDownload(object sender, EventArgs e) { }
         private void timerProgressClose_Tick(object sender, EventArgs e) { }
