@@ -262,6 +262,7 @@ namespace AppLanguage
 			sPrinterTxDataIndFormat = m_Language.TranslateText("AppTexte","sPrinterTxDataIndFormat");
 			sPrinterTxDataConfFormat = m_Language.TranslateText("AppTexte","sPrinterTxDataConfFormat");
 			sPrinterCommTimeoutFormat = m_Language.TranslateText("AppTexte","sPrinterCommTimeoutFormat");
+			sPrinterKnxPhysAddrFormat = m_Language.TranslateText("AppTexte","sPrinterKnxPhysAddrFormat");
 			sPrinterReadDelayFormat = m_Language.TranslateText("AppTexte","sPrinterReadDelayFormat");
 			sPrinterHeaderStringSetupRx = m_Language.TranslateText("AppTexte","sPrinterHeaderStringSetupRx");
 			sPrinterStrRxEndStrOneCharFormat = m_Language.TranslateText("AppTexte","sPrinterStrRxEndStrOneCharFormat");

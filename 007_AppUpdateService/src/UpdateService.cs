@@ -170,6 +170,8 @@ namespace AppUpdateService
 			}
 			finally
 			{
+				// an open response holds one of the two connections to the server
+				if (HWRP != null) HWRP.Close();
 				HWRQ = null;
 				HWRP = null;
 				xrIn = null;
@@ -185,6 +187,8 @@ namespace AppUpdateService
 
 			// verwende einen eigenen Thread zum Update
 			Thread thr = new Thread(new ParameterizedThreadStart(ThreadGetInformation));
+			// a hanging request must not keep the program alive
+			thr.IsBackground = true;
 			thr.Start(_Args);
 		}
 	}
