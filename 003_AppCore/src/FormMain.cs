@@ -652,13 +652,6 @@ namespace AppCore
         private void menuImportKnxGate_Click(object sender, EventArgs e) { }
         // issue 12
         private void menuEtsSync_Click(object sender, EventArgs e) { }
-        // issue 13
-        private void menuAbout_Click(object sender, EventArgs e) { }
-        private void menuHelp_Click(object sender, EventArgs e) { }
-        private void menuPrint_Click(object sender, EventArgs e) { }
-        private void menuUpdate_Click(object sender, EventArgs e) { }
-        private void printDocument_BeginPrint(object sender, System.Drawing.Printing.PrintEventArgs e) { }
-        private void printDocument_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e) { }
         #endregion
     }
 }
