@@ -301,7 +301,7 @@ namespace AppCore
         /// </summary>
         private void menuHelp_Click(object sender, EventArgs e)
         {
-            string path = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), m_AppTexte.sPdfDocument);
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, m_AppTexte.sPdfDocument);
             if (!File.Exists(path))
             {
                 ShowError(string.Format(Translated("ErrorHelp"), path));

@@ -81,12 +81,15 @@ namespace AppCore.Tests
         }
 
         [Fact]
-        public void HelpWithoutItsDocumentSaysSoAndAboutNamesTheProgram()
+        public void HelpOpensItsDocumentOrSaysItIsMissingAndAboutNamesTheProgram()
         {
             FormMain form = Start();
+            Field<ToolStripMenuItem>(form, "menuHelp").PerformClick();
+            Assert.Contains(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Handbuch.pdf"), Field<System.Diagnostics.Process>(form, "processDoc").StartInfo.Arguments);
+            Field<AppLanguage.AppTexte>(form, "m_AppTexte").sPdfDocument = "Missing.pdf";
             List<string> texts = AnswerMessage();
             Field<ToolStripMenuItem>(form, "menuHelp").PerformClick();
-            Assert.Equal(T(form, "ErrorHelp", Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Handbuch.pdf")), texts[0]);
+            Assert.Equal(T(form, "ErrorHelp", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Missing.pdf")), texts[0]);
 
             string about = null;
             Answer(open =>
