@@ -268,11 +268,12 @@ namespace AppCore.ETS
       }
     
     /// <summary>
-    /// Searches the project objects for the number and stops at the first match. The ref argument
-    /// is only written on a hit, so the caller must pass null in for the not-found check to work.
+    /// Searches the project objects for the number and stops at the first match; the ref argument
+    /// is the object found, or null.
     /// </summary>
     internal bool FindGwObject(int _ObjNr, ref GwKNXObject _GwObject)
       {
+      _GwObject = null;
       foreach (GwKNXObject _obj in this.m_Project.MngrKNXObj.GatewayObjects)
         {
         if (_obj.KnxObjNumber == _ObjNr)

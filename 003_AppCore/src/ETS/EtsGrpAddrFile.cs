@@ -64,7 +64,7 @@ namespace AppCore.ETS
             KNX_DPT_Typ.DPT_Value_Volume, KNX_DPT_Typ.DPT_Value_Volume, KNX_DPT_Typ.DPT_String_ASCII, KNX_DPT_Typ.DPT_String_ASCII
         };
 
-        private static KNX_DPT_Typ FromEtsDPT(string _Ets)
+        internal static KNX_DPT_Typ FromEtsDPT(string _Ets)
         {
             // Of several ids ("DPST-1-1 DPST-1-2") the first counts.
             string id = _Ets.Trim().Split(',', ' ')[0];
@@ -77,7 +77,7 @@ namespace AppCore.ETS
             return i < 0 ? KNX_DPT_Typ.DPT_Undefined : m_DPTs[i];
         }
 
-        private static string ToEtsDPT(KNX_DPT_Typ _DPT)
+        internal static string ToEtsDPT(KNX_DPT_Typ _DPT)
         {
             int i = Array.IndexOf(m_DPTs, _DPT);
             return i < 0 ? string.Empty : m_EtsDPTs[i];
