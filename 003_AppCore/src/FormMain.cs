@@ -621,7 +621,6 @@ namespace AppCore
         private void actionReconstruction(object sender, EventArgs e) { }
         private void menuFileFromDevice_Click(object sender, EventArgs e) { }
         // issue 12
-        private void menuEtsSync_Click(object sender, EventArgs e) { }
         // issue 13
         private void menuAbout_Click(object sender, EventArgs e) { }
         private void menuHelp_Click(object sender, EventArgs e) { }
