@@ -24,7 +24,7 @@ namespace AppCore.Tests
         /// <summary>
         /// Each range as "name start+size[ addresses ]", each address as "value name DPT".
         /// </summary>
-        private static string Tree(List<KNXGroupRange> _Ranges)
+        internal static string Tree(List<KNXGroupRange> _Ranges)
         {
             StringBuilder text = new StringBuilder();
             foreach (KNXGroupRange range in _Ranges)

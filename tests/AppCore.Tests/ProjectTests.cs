@@ -35,7 +35,7 @@ namespace AppCore.Tests
             return project;
         }
 
-        private static string Xml(GatewayProject _Project)
+        internal static string Xml(GatewayProject _Project)
         {
             StringWriter writer = new StringWriter();
             new XmlSerializer(typeof(GatewayProject)).Serialize(writer, _Project);
