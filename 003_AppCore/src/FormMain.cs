@@ -615,8 +615,6 @@ namespace AppCore
         private void actionDownloadFirmwareSelect(object sender, EventArgs e) { }
         private void actionReconstruction(object sender, EventArgs e) { }
         private void menuFileFromDevice_Click(object sender, EventArgs e) { }
-        // issue 12
-        private void menuEtsSync_Click(object sender, EventArgs e) { }
         #endregion
     }
 }
