@@ -114,9 +114,11 @@ namespace XPortPro.Driver {
     }
 
     /// <summary>
-    /// Manager failures report both EventException and a failed EventResult.
+    /// Manager failures report both EventException and a failed EventResult, once: the flag keeps
+    /// QueryTask from reporting the same query again as a timeout.
     /// </summary>
     private void m_XPortProConfigMngr_EventException (object sender, EventArgs e) {
+      this.m_FtpDataReceived = true;
       this.IPAddr = this.m_XPortProConfigMngr.IPAddr;
       this.LastException = this.m_XPortProConfigMngr.LastException;
 
