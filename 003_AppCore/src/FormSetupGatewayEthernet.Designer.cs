@@ -38,6 +38,7 @@ namespace AppCore
             this.labelIPName = new System.Windows.Forms.Label();
             this.checkBoxManual = new System.Windows.Forms.CheckBox();
             this.buttonSearchGateway = new System.Windows.Forms.Button();
+            this.listBoxLog = new System.Windows.Forms.ListBox();
             this.groupBoxAutomatic.SuspendLayout();
             this.groupBoxIPAddrs.SuspendLayout();
             this.groupBoxIPSetup.SuspendLayout();
@@ -256,13 +257,23 @@ namespace AppCore
             this.buttonSearchGateway.UseVisualStyleBackColor = true;
             this.buttonSearchGateway.Click += new System.EventHandler(this.buttonSearchGateway_Click);
             // 
+            // listBoxLog
+            // 
+            this.listBoxLog.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.listBoxLog.HorizontalScrollbar = true;
+            this.listBoxLog.Location = new System.Drawing.Point(13, 188);
+            this.listBoxLog.Name = "listBoxLog";
+            this.listBoxLog.Size = new System.Drawing.Size(535, 95);
+            this.listBoxLog.TabIndex = 7;
+            // 
             // FormSetupGatewayEthernet
             // 
             this.AcceptButton = this.buttonOk;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.buttonCancel;
-            this.ClientSize = new System.Drawing.Size(560, 194);
+            this.ClientSize = new System.Drawing.Size(560, 290);
+            this.Controls.Add(this.listBoxLog);
             this.Controls.Add(this.buttonSearchGateway);
             this.Controls.Add(this.checkBoxManual);
             this.Controls.Add(this.groupBoxIPSetup);
@@ -313,5 +324,6 @@ namespace AppCore
         private System.Windows.Forms.Label labelIPName;
         private System.Windows.Forms.CheckBox checkBoxManual;
         private System.Windows.Forms.Button buttonSearchGateway;
+        private System.Windows.Forms.ListBox listBoxLog;
     }
 }

@@ -6,6 +6,7 @@ using AppLanguage;
 using XPortPro.Driver;
 using BelreRia;
 using AppCore.Driver;
+using GatewayIPSetup = KNXGate2Project.Define.GatewayIPSetup;
 
 namespace AppCore
 {
@@ -194,8 +195,13 @@ namespace AppCore
 
         #region Ereignisroutinen von Interfaces
 
+        /// <summary>
+        /// Shows the search's log lines; called on this form's thread.
+        /// </summary>
         public void AcceptLogData(LogData _LogData)
         {
+            listBoxLog.Items.Add(_LogData.sStamp + " " + _LogData.Text);
+            listBoxLog.TopIndex = listBoxLog.Items.Count - 1;
         }
         #endregion
 
