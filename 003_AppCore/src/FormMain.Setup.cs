@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.IO.Ports;
 using System.Windows.Forms;
 using GwBaseDefines;
+using AppCore.Driver;
 using AppCore.Konnex;
+using GatewayIPSetup = KNXGate2Project.Define.GatewayIPSetup;
 using HostIPSetup = KNXGate2Project.Define.HostIPSetup;
 
 namespace AppCore
@@ -19,6 +21,10 @@ namespace AppCore
         private AppInterface m_AppInterface;
         private RS232Setup m_PcRS232 = new RS232Setup();
         private HostIPSetup m_PcEthernet = new HostIPSetup();
+        /// <summary>
+        /// The gateway search; one for the window's life (its timer and flag are static).
+        /// </summary>
+        private MngrXPortData m_MngrXPortData = new MngrXPortData();
         #endregion
 
         /// <summary>
@@ -226,6 +232,13 @@ namespace AppCore
 
         private void EditGatewayEthernet()
         {
+            GatewayIPSetup setup = m_Project.GatewayIPSetup.Get();
+            using (FormSetupGatewayEthernet form = new FormSetupGatewayEthernet(m_Language, setup, m_MngrXPortData))
+            {
+                if (form.ShowDialog(this) != DialogResult.OK) return;
+            }
+            m_Project.GatewayIPSetup = setup;
+            ProjectEdited();
         }
         #endregion
     }

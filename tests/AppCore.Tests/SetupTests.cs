@@ -68,6 +68,13 @@ namespace AppCore.Tests
             });
             Click(form, "menuSetupGatewayInterfaces");
             Assert.Equal(38400, project.RS485Setup.BaudRate);
+            AnswerDialog<AppCore.Forms.FormInput>("buttonOk", open =>
+            {
+                Field<Control[]>(open, "m_Inputs")[0].Text = "Ethernet";
+                AnswerDialog<FormSetupGatewayEthernet>("buttonOk", dialog => Field<TextBox>(dialog, "textBoxIPName").Text = "GW-OK");
+            });
+            Click(form, "menuSetupGatewayInterfaces");
+            Assert.Equal("GW-OK", project.GatewayIPSetup.Name);
             Assert.True(project.RS485Setup.FullDuplex);
             AnswerMessage(DialogResult.No);
             form.Close();
