@@ -549,6 +549,7 @@ namespace AppCore
         {
             menuFileSave.Enabled = m_Modified;
             menuLastProjects.Enabled = m_LastProjects.Count > 0;
+            menuFileFromDevice.Enabled = m_AppInterface == AppInterface.Ethernet;
         }
 
         private void menuFileNew_Click(object sender, EventArgs e)
@@ -614,7 +615,6 @@ namespace AppCore
         // issue 10
         private void actionDownloadFirmwareSelect(object sender, EventArgs e) { }
         private void actionReconstruction(object sender, EventArgs e) { }
-        private void menuFileFromDevice_Click(object sender, EventArgs e) { }
         #endregion
     }
 }

@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using BelreRia;
+using GwBaseDefines;
+using AppCore.Compiler;
+using AppCore.Project;
+using XPortPro.Driver;
+using XPortPro.Driver.Driver;
+
+namespace AppCore
+{
+    /// <summary>
+    /// Files on the gateway's XPort (FTP at the PC's Ethernet target): the project copy, the XPort
+    /// setup and the e-mail accounts. The FTP classes answer on their own threads.
+    /// </summary>
+    public partial class FormMain
+    {
+        /// <summary>
+        /// Opens the project stored on the gateway's XPort as a new, modified project.
+        /// </summary>
+        private void menuFileFromDevice_Click(object sender, EventArgs e)
+        {
+            if (!AskSaveModified()) return;
+            string file = Path.Combine(Path.GetTempPath(), Defines.constProjectFileName);
+            GetXPortFtpData ftp = new GetXPortFtpData();
+            ftp.Log += new EventHandler<LogEvent>(Producer_LogMsg);
+            ftp.Ok += delegate { BeginInvoke(new Action(() => OpenFromDevice(file))); };
+            ftp.Error += delegate { BeginInvoke(new Action(() => ShowError(string.Format(Translated("ErrorXPortFtp"), m_PcEthernet.Address)))); };
+            ftp.Start(m_PcEthernet.Address, Defines.XPortProjectPath, file, true);
+        }
+
+        private void OpenFromDevice(string _File)
+        {
+            GatewayProject project;
+            try
+            {
+                project = GatewayProject.Load(_File);
+            }
+            catch (Exception X)
+            {
+                m_Log.writeLine(LogLevel.Error, "OpenFromDevice", X.Message);
+                ShowError(string.Format(Translated("ErrorOpen"), Defines.XPortProjectPath));
+                return;
+            }
+            SetProject(project, string.Empty);
+            SetModified();
+        }
+
+        /// <summary>
+        /// After a download over Ethernet: writes the XPort setup, the e-mail accounts and the
+        /// project and uploads them one after the other to the XPort's paths.
+        /// </summary>
+        private void UploadXPortFiles()
+        {
+            string project = Path.Combine(Path.GetTempPath(), Defines.constProjectFileName);
+            try
+            {
+                new AlleGwXPort(0).BuildSetup(m_Project.GatewayIPSetup);
+                new AlleGwXPort(0).BuildEMail(m_Project.SMTPSetups);
+                m_Project.Save(project);
+            }
+            catch (Exception X)
+            {
+                ShowError(X.Message);
+                return;
+            }
+            Queue<string[]> files = new Queue<string[]>();
+            files.Enqueue(new[] { Defines.BuildHostSetupPath(), Defines.BuildXPortSetupPath() });
+            files.Enqueue(new[] { Defines.HostEMailPath, Defines.XPortEMailPath });
+            files.Enqueue(new[] { project, Defines.XPortProjectPath });
+            UploadNext(files);
+        }
+
+        private void UploadNext(Queue<string[]> _Files)
+        {
+            if (_Files.Count == 0)
+            {
+                stateInfo.Text = Translated("XPortUploaded");
+                return;
+            }
+            string[] file = _Files.Dequeue();
+            PutXPortFtpData ftp = new PutXPortFtpData();
+            ftp.Log += new EventHandler<LogEvent>(Producer_LogMsg);
+            ftp.Ok += delegate { BeginInvoke(new Action(() => UploadNext(_Files))); };
+            ftp.EventException += delegate { BeginInvoke(new Action(() => ShowError(string.Format(Translated("ErrorXPortFtp"), m_PcEthernet.Address)))); };
+            ftp.Start(m_PcEthernet.Address, file[0], file[1], true);
+        }
+    }
+}
