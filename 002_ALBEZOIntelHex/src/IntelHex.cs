@@ -601,7 +601,8 @@ namespace ALBEZO.IntelHex
 				}
 				if(bChecksum != 0x00)
 				{
-					throw new Exception("Wrong checksum in IntelHex record!");
+					ggfError("Wrong checksum in IntelHex record! - Line: " + _Line);
+					return RecordTyp.ErrChecksum;
 				}
 
 				// parse fields
@@ -657,8 +658,7 @@ namespace ALBEZO.IntelHex
 			}
 			catch(Exception X)
 			{
-				// Every parse error, checksum mismatch included, is reported and returned as
-				// NoIntelHex.
+				// Every other parse error is reported and returned as NoIntelHex.
 				ggfError(X.Message + " - Line: " + _Line);
 				retValue = RecordTyp.NoIntelHex;
 			}
