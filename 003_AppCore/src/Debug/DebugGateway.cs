@@ -115,9 +115,9 @@ namespace AppCore.Debug {
 		}
 
 		private void m_GwCommunicationMngr_EventVersion(object sender, GwEventVersion e) {
-			// The job stays in WarteAufVersion, so later version events are also forwarded until
-			// another job or an error changes the state.
+			// Only the answer to its own request: a later version (of a download) is not forwarded.
 			if (auftrag != Auftrag.WarteAufVersion) return;
+			auftrag = Auftrag.Warten;
 
 			if (GwVersion == null) return;
 			GwVersion(sender, e);
@@ -125,6 +125,7 @@ namespace AppCore.Debug {
 
 		private void m_GwCommunicationMngr_EventGatewayRestart(object sender, GwEventGatewayRestart e) {
 			if (auftrag != Auftrag.WarteAufGatewayRestart) return;
+			auftrag = Auftrag.Warten;
 
 			if (GwGatewayRestart == null) return;
 			GwGatewayRestart(sender, e);
