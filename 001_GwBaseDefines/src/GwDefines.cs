@@ -13,7 +13,8 @@ namespace GwBaseDefines
     ///   constGetConfig                            -> frame [constGetConfig][PromStart PromEnd RamStart RamEnd Checksum] (5 words)
     ///   constReadData [addr][len]                 -> frame [constReadData][len data bytes] (NACK outside the memory)
     ///   constDownload [constSubStart]             -> ACK (a new project download begins)
-    ///   constDownload [constSubData][addr][bytes] -> ACK (NACK outside PromStart..PromEnd or without start)
+    ///   constDownload [constSubData][addr][bytes] -> ACK (NACK outside PromStart..PromEnd, without start,
+    ///                                             or not at the address where the previous block ended)
     ///   constDownload [constSubEnd]               -> frame [constDownload][word checksum]
     ///   constFlashPageSize                        -> frame [constFlashPageSize][dword page size]
     ///   constFlashEraseValue                      -> frame [constFlashEraseValue][byte erased value]

@@ -19,8 +19,9 @@ namespace GatewayDevice
     /// (PROM/RAM ranges, checksum of the last finished download), a version word, flash pages
     /// (page size, erased value) and a page buffer. Serves one client at a time: a new connection
     /// replaces the old one. Requests and answers as listed in GwDefines; any request it cannot
-    /// take (unknown command, bad frame, outside the memory, out of order) is answered NACK.
-    /// Test hooks: IgnoreRequests, CorruptReplies, ShortReplies, SendDiagnose.
+    /// take (unknown command, bad frame, outside the memory, out of order, a download block that
+    /// does not start where the previous one ended) is answered NACK.
+    /// Test hooks: IgnoreRequests, CorruptReplies, ShortReplies, NackAfter, SendDiagnose.
     /// </summary>
     public class GatewayDeviceServer : IDisposable
     {
@@ -43,11 +44,13 @@ namespace GatewayDevice
         private byte[] m_PageBuffer;
         private bool m_DownloadActive;
         private ushort m_DownloadSum;
+        private int m_DownloadNext;
         private bool m_FwActive;
         private ushort m_FwSum;
         private int m_IgnoreRequests;
         private int m_CorruptReplies;
         private int m_ShortReplies;
+        private int m_NackAfter;
         private readonly List<byte> m_Commands = new List<byte>();
 
         /// <summary>Port 0 takes a free port (see Port after Start).</summary>
@@ -140,6 +143,14 @@ namespace GatewayDevice
         public void ShortReplies(int _Count)
         {
             lock (m_Lock) { m_ShortReplies = _Count; }
+        }
+
+        /// <summary>
+        /// The request after the next _Count requests is answered NACK and not carried out.
+        /// </summary>
+        public void NackAfter(int _Count)
+        {
+            lock (m_Lock) { m_NackAfter = _Count + 1; }
         }
 
         #endregion Test hooks
@@ -317,7 +328,7 @@ namespace GatewayDevice
                     }
                     byte[] payload = new byte[bin.Length - 2];
                     Array.Copy(bin, 1, payload, 0, payload.Length);
-                    answer = Execute(command, payload);
+                    answer = (m_NackAfter > 0 && --m_NackAfter == 0) ? constNack : Execute(command, payload);
                     ggfLog(string.Format("request 0x{0:X2} ({1} payload bytes) -> {2}", command, payload.Length, Describe(answer)));
                     if (m_ShortReplies > 0)
                     {
@@ -414,6 +425,7 @@ namespace GatewayDevice
                             if (_Payload.Length != 1) return constNack;
                             m_DownloadActive = true;
                             m_DownloadSum = 0;
+                            m_DownloadNext = -1;
                             return constAck;
                         case GwDefines.constSubData:
                             {
@@ -421,6 +433,9 @@ namespace GatewayDevice
                                 int address = GwFrame.GetDWord(_Payload, 1);
                                 int length = _Payload.Length - 5;
                                 if (address < PromStart || address + length - 1 > PromEnd) return constNack;
+                                // blocks in order: each one where the previous ended
+                                if (m_DownloadNext >= 0 && address != m_DownloadNext) return constNack;
+                                m_DownloadNext = address + length;
                                 Array.Copy(_Payload, 5, m_Memory, address, length);
                                 m_DownloadSum = GwFrame.Sum16(m_DownloadSum, _Payload, 5, length);
                                 return constAck;
