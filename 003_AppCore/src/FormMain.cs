@@ -608,12 +608,7 @@ namespace AppCore
         #endregion
 
         #region placeholders: jobs of the later issues named in each region
-        // issue 9
-        private void actionDownload(object sender, EventArgs e) { }
-        private void timerProgressClose_Tick(object sender, EventArgs e) { }
         // issue 10
-        private void actionDownloadFirmwareSelect(object sender, EventArgs e) { }
-        private void actionReconstruction(object sender, EventArgs e) { }
         private void menuFileFromDevice_Click(object sender, EventArgs e) { }
         // issue 12
         private void menuEtsSync_Click(object sender, EventArgs e) { }

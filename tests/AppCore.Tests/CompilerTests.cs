@@ -37,7 +37,7 @@ namespace AppCore.Tests
         /// <summary>
         /// Setups, triggers, group addresses with their object, DPT, read-on-restart and Rx/Tx texts and values.
         /// </summary>
-        private static string Content(GatewayProject _Project)
+        internal static string Content(GatewayProject _Project)
         {
             StringBuilder text = new StringBuilder(_Project.ProtocolType.ToString());
             foreach (object item in new object[] { _Project.KNXSetup, _Project.RS232Setup, _Project.RS485Setup, _Project.StringSetup, _Project.SMTPSetups, _Project.EMailTriggers, _Project.EMailTriggersKonnex })

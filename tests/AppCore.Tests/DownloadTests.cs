@@ -1,0 +1,119 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using AppCore.Compiler;
+using AppCore.Forms;
+using AppCore.Project;
+using GatewayDevice;
+using GwBaseDefines;
+using Xunit;
+
+namespace AppCore.Tests
+{
+    public class DownloadTests : FormTestBase
+    {
+        private static bool ProgressClosed(FormMain _Form)
+        {
+            return Field<FormProgress>(_Form, "m_FormProgress") == null;
+        }
+
+        private static void Click(FormMain _Form, string _Item)
+        {
+            Field<ToolStripItem>(_Form, _Item).PerformClick();
+        }
+
+        /// <summary>
+        /// An Intel-HEX data record.
+        /// </summary>
+        private static string Line(int _Addr, byte[] _Data)
+        {
+            byte[] record = new byte[] { (byte)_Data.Length, (byte)(_Addr >> 8), (byte)_Addr, 0 }.Concat(_Data).ToArray();
+            return ":" + string.Concat(record.Select(b => b.ToString("X2"))) + ((byte)-record.Sum(b => b)).ToString("X2");
+        }
+
+        [Fact]
+        public void DownloadLeavesTheImageInTheGatewayAndANackStopsIt()
+        {
+            using (GatewayDeviceServer device = new GatewayDeviceServer(0))
+            {
+                device.Start();
+                FormMain form = GatewayMenuTests.StartAtDevice(device, SavedProject("house"));
+                CompilerStandardGateway compiler = new CompilerStandardGateway();
+                Assert.True(compiler.Compile(ProjectTests.BuildProject(), null));
+
+                // version, configuration, start, block 1; block 2 gets NACK
+                device.NackAfter(4);
+                List<string> shown = AnswerMessage();
+                Click(form, "menuDownload");
+                GatewayMenuTests.WaitFor(() => shown.Count == 1 && ProgressClosed(form));
+                Assert.Contains("Nack", shown[0]);
+                Assert.Equal(0, device.RestartCount);
+
+                Click(form, "speedButtonDownload");
+                GatewayMenuTests.WaitFor(() => device.RestartCount == 1 && ProgressClosed(form));
+                Assert.Equal(compiler.Image, device.Memory.Take(compiler.Image.Length));
+                Assert.Equal(GwFrame.Sum16(0, compiler.Image), device.Checksum);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void FirmwareIsFlashedPageByPageAndACorruptFileIsRefused()
+        {
+            byte[] data = Enumerable.Range(1, 16).Select(i => (byte)i).ToArray();
+            byte[] flash = Enumerable.Repeat((byte)0xFF, 0x300).ToArray();
+            data.CopyTo(flash, 0x000);
+            data.CopyTo(flash, 0x1F8);
+            string file = Path.Combine(m_Folder, "gateway_9v5.hex");
+            string good = Line(0x1F8, data);
+            using (GatewayDeviceServer device = new GatewayDeviceServer(0))
+            {
+                device.Start();
+                FormMain form = GatewayMenuTests.StartAtDevice(device);
+                FileDialog dialog = Field<FileDialog>(form, "openFileDialogFirmware");
+
+                File.WriteAllLines(file, new[] { Line(0, data), good.Substring(0, good.Length - 2) + "00", ":00000001FF" });
+                List<string> shown = AnswerMessage();
+                AnswerFile(dialog, file);
+                Click(form, "menuDownloadFirmware");
+                GatewayMenuTests.WaitFor(() => shown.Count == 1 && ProgressClosed(form));
+                Assert.DoesNotContain(GwDefines.constDownloadFW, device.Commands);
+                Assert.DoesNotContain(GwDefines.constWriteFlash, device.Commands);
+
+                File.WriteAllLines(file, new[] { Line(0, data), good, ":00000001FF" });
+                // Mono's file dialog keeps its form, with the last DialogResult
+                Field<Form>(dialog, "form").DialogResult = DialogResult.None;
+                AnswerFile(dialog, file);
+                Click(form, "menuDownloadFirmware");
+                GatewayMenuTests.WaitFor(() => device.RestartCount == 1 && ProgressClosed(form));
+                for (int page = 0; page < flash.Length; page += 0x100)
+                    Assert.Equal(flash.Skip(page).Take(0x100), device.FlashPage(page));
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void ReadBackGivesTheDownloadedProjectAndRefusesAnEmptyGateway()
+        {
+            using (GatewayDeviceServer device = new GatewayDeviceServer(0))
+            {
+                device.Start();
+                FormMain form = GatewayMenuTests.StartAtDevice(device, SavedProject("house"));
+                List<string> shown = AnswerMessage();
+                Click(form, "menuReconstruction");
+                GatewayMenuTests.WaitFor(() => shown.Count == 1 && ProgressClosed(form));
+                Assert.EndsWith(" - house", form.Text);
+
+                Click(form, "menuDownload");
+                GatewayMenuTests.WaitFor(() => device.RestartCount == 1 && ProgressClosed(form));
+                Click(form, "speedButtonReconstruct");
+                GatewayMenuTests.WaitFor(() => Field<string>(form, "m_ProjectPath") == string.Empty && ProgressClosed(form));
+                Assert.Equal(CompilerTests.Content(ProjectTests.BuildProject()), CompilerTests.Content(Field<GatewayProject>(form, "m_Project")));
+                Assert.Equal("*", Field<ToolStripStatusLabel>(form, "stateModified").Text);
+                AnswerMessage(DialogResult.No);
+                form.Close();
+            }
+        }
+    }
+}
