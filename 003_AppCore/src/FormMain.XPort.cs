@@ -17,6 +17,14 @@ namespace AppCore
     public partial class FormMain
     {
         /// <summary>
+        /// Runs _Action on the window's thread, unless the window is gone meanwhile.
+        /// </summary>
+        private void Post(Action _Action)
+        {
+            if (IsHandleCreated && !IsDisposed) BeginInvoke(_Action);
+        }
+
+        /// <summary>
         /// Opens the project stored on the gateway's XPort as a new, modified project.
         /// </summary>
         private void menuFileFromDevice_Click(object sender, EventArgs e)
@@ -25,8 +33,8 @@ namespace AppCore
             string file = Path.Combine(Path.GetTempPath(), Defines.constProjectFileName);
             GetXPortFtpData ftp = new GetXPortFtpData();
             ftp.Log += new EventHandler<LogEvent>(Producer_LogMsg);
-            ftp.Ok += delegate { BeginInvoke(new Action(() => OpenFromDevice(file))); };
-            ftp.Error += delegate { BeginInvoke(new Action(() => ShowError(string.Format(Translated("ErrorXPortFtp"), m_PcEthernet.Address)))); };
+            ftp.Ok += delegate { Post(new Action(() => OpenFromDevice(file))); };
+            ftp.Error += delegate { Post(new Action(() => ShowError(string.Format(Translated("ErrorXPortFtp"), m_PcEthernet.Address)))); };
             ftp.Start(m_PcEthernet.Address, Defines.XPortProjectPath, file, true);
         }
 
@@ -82,8 +90,8 @@ namespace AppCore
             string[] file = _Files.Dequeue();
             PutXPortFtpData ftp = new PutXPortFtpData();
             ftp.Log += new EventHandler<LogEvent>(Producer_LogMsg);
-            ftp.Ok += delegate { BeginInvoke(new Action(() => UploadNext(_Files))); };
-            ftp.EventException += delegate { BeginInvoke(new Action(() => ShowError(string.Format(Translated("ErrorXPortFtp"), m_PcEthernet.Address)))); };
+            ftp.Ok += delegate { Post(new Action(() => UploadNext(_Files))); };
+            ftp.EventException += delegate { Post(new Action(() => ShowError(string.Format(Translated("ErrorXPortFtp"), m_PcEthernet.Address)))); };
             ftp.Start(m_PcEthernet.Address, file[0], file[1], true);
         }
     }
