@@ -56,14 +56,7 @@ namespace AppCore.Forms
         {
             m_Language = _Language;
             m_Project = _Project;
-            Name = "FormEMailEvents";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowIcon = false;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new Size(560, 460);
+            FormInput.SetDialogStyle(this, "FormEMailEvents", new Size(560, 460));
 
             string[] triggers = { _Texte.sPrintNoTrigger, _Texte.sPrintEMail1Event, _Texte.sPrintEMail2Event, _Texte.sPrintEMail3Event };
             // indexed by GatewayEMailOperator: Equal .. LowerOrEqual, Aus

@@ -31,14 +31,7 @@ namespace AppCore.Forms
         public FormEtsSync(Language _Language)
         {
             m_Language = _Language;
-            Name = "FormEtsSync";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowIcon = false;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new Size(504, 272);
+            FormInput.SetDialogStyle(this, "FormEtsSync", new Size(504, 272));
 
             listBoxMessages = new ListBox();
             listBoxMessages.SetBounds(8, 8, 488, 224);

@@ -29,15 +29,8 @@ namespace AppCore.Forms
         /// <param name="_Choices">per field the list to choose from, or null for a text box</param>
         public FormInput(Language _Language, string _Caption, string[] _Labels, string[] _Values, string[][] _Choices)
         {
-            Name = "FormInput";
+            SetDialogStyle(this, "FormInput", new Size(336, _Labels.Length * constRow + 48));
             Text = _Caption;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowIcon = false;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new Size(336, _Labels.Length * constRow + 48);
 
             m_Inputs = new Control[_Labels.Length];
             for (int i = 0; i < _Labels.Length; i++)
@@ -88,6 +81,21 @@ namespace AppCore.Forms
         #endregion Constructor/Destructor
 
         #region Properties
+
+        /// <summary>
+        /// The look of the dialogs built in code: fixed size, centred on the owner, no icon.
+        /// </summary>
+        internal static void SetDialogStyle(Form _Form, string _Name, Size _ClientSize)
+        {
+            _Form.Name = _Name;
+            _Form.FormBorderStyle = FormBorderStyle.FixedDialog;
+            _Form.MaximizeBox = false;
+            _Form.MinimizeBox = false;
+            _Form.ShowIcon = false;
+            _Form.ShowInTaskbar = false;
+            _Form.StartPosition = FormStartPosition.CenterParent;
+            _Form.ClientSize = _ClientSize;
+        }
 
         /// <summary>
         /// The text typed, or the choice made, in field _Index.

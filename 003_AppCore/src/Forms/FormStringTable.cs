@@ -45,14 +45,7 @@ namespace AppCore.Forms
             m_Language = _Language;
             m_MngrKNXObj = _MngrKNXObj;
             Result = _Strings.ConvertAll(item => new StringItem { Handle = item.Handle, Text = item.Text });
-            Name = "FormStringTable";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowIcon = false;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new Size(424, 312);
+            FormInput.SetDialogStyle(this, "FormStringTable", new Size(424, 312));
 
             listBoxStrings = new ListBox();
             listBoxStrings.SetBounds(8, 8, 320, 264);
