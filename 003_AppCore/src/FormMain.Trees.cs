@@ -386,7 +386,7 @@ namespace AppCore
             StringItem item = m_Project.Strings.Find(s => s.Text == _Text);
             if (item == null)
             {
-                item = new StringItem { Handle = Guid.NewGuid().ToString("N"), Text = _Text };
+                item = new StringItem(_Text);
                 m_Project.Strings.Add(item);
             }
             return item.Handle;

@@ -169,9 +169,10 @@ namespace AppCore.Compiler {
 				Item.Value = Record(Word(_Pointer + 2 + 4 * i));
 				int iText = Word(_Pointer + 4 + 4 * i);
 				if (!m_Handles.TryGetValue(iText, out Item.Handle)) {
-					Item.Handle = Guid.NewGuid().ToString("N");
+					StringItem NewItem = new StringItem(Encoding.ASCII.GetString(Record(iText)));
+					Item.Handle = NewItem.Handle;
 					m_Handles.Add(iText, Item.Handle);
-					_Project.Strings.Add(new StringItem { Handle = Item.Handle, Text = Encoding.ASCII.GetString(Record(iText)) });
+					_Project.Strings.Add(NewItem);
 				}
 				_Values.LstStrVal.Add(Item);
 			}

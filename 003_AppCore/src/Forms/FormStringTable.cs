@@ -101,7 +101,7 @@ namespace AppCore.Forms
 
         private void buttonAdd_Click(object sender, EventArgs e)
         {
-            Result.Add(new StringItem { Handle = Guid.NewGuid().ToString("N"), Text = textBoxString.Text });
+            Result.Add(new StringItem(textBoxString.Text));
             FillList();
         }
 

@@ -7,5 +7,18 @@ namespace AppCore.Strings
     {
         public string Handle;
         public string Text;
+
+        public StringItem()
+        {
+        }
+
+        /// <summary>
+        /// A new item with a handle of its own.
+        /// </summary>
+        public StringItem(string _Text)
+        {
+            Handle = System.Guid.NewGuid().ToString("N");
+            Text = _Text;
+        }
     }
 }
