@@ -40,17 +40,8 @@ namespace AppCore
 
         private void OpenFromDevice(string _File)
         {
-            GatewayProject project;
-            try
-            {
-                project = GatewayProject.Load(_File);
-            }
-            catch (Exception X)
-            {
-                m_Log.writeLine(LogLevel.Error, "OpenFromDevice", X.Message);
-                ShowError(string.Format(Translated("ErrorOpen"), Defines.XPortProjectPath));
-                return;
-            }
+            GatewayProject project = LoadProject(_File, Defines.XPortProjectPath);
+            if (project == null) return;
             SetProject(project, string.Empty);
             SetModified();
         }

@@ -470,19 +470,28 @@ namespace AppCore
             }
         }
 
-        private bool OpenProject(string _Path)
+        /// <summary>
+        /// The project in _Path; null, after a message naming _Shown, when it is none of this
+        /// version.
+        /// </summary>
+        private GatewayProject LoadProject(string _Path, string _Shown)
         {
-            GatewayProject project;
             try
             {
-                project = GatewayProject.Load(_Path);
+                return GatewayProject.Load(_Path);
             }
             catch (Exception X)
             {
-                m_Log.writeLine(LogLevel.Error, "OpenProject", X.Message);
-                ShowError(string.Format(Translated("ErrorOpen"), _Path));
-                return false;
+                m_Log.writeLine(LogLevel.Error, "LoadProject", X.Message);
+                ShowError(string.Format(Translated("ErrorOpen"), _Shown));
+                return null;
             }
+        }
+
+        private bool OpenProject(string _Path)
+        {
+            GatewayProject project = LoadProject(_Path, _Path);
+            if (project == null) return false;
             SetProject(project, _Path);
             AddLastProject(_Path);
             return true;
