@@ -47,16 +47,16 @@ namespace AppCore
         }
 
         /// <summary>
-        /// After a download over Ethernet: writes the XPort setup, the e-mail accounts and the
-        /// project and uploads them one after the other to the XPort's paths.
+        /// After a download over Ethernet: writes the XPort setup and the project and uploads them
+        /// with the e-mail accounts one after the other to the XPort's paths.
         /// </summary>
         private void UploadXPortFiles()
         {
             string project = Path.Combine(Path.GetTempPath(), Defines.constProjectFileName);
             try
             {
+                // the download's compile step has written the e-mail file already
                 new AlleGwXPort(0).BuildSetup(m_Project.GatewayIPSetup);
-                new AlleGwXPort(0).BuildEMail(m_Project.SMTPSetups);
                 m_Project.Save(project);
             }
             catch (Exception X)
