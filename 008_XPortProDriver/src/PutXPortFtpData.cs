@@ -68,7 +68,13 @@ namespace XPortPro.Driver {
     private void m_XPortProConfigMngr_DebugMsg (object sender, XPortProConfigDebug e) {
       this.fireLog(e.Message);
     }
+
+    /// <summary>
+    /// Manager failures report EventException once: the flag keeps TransmitTask from reporting
+    /// the same upload again as a timeout.
+    /// </summary>
     private void m_XPortProConfigMngr_EventException (object sender, EventArgs e) {
+      this.m_FtpDataTransmitted = true;
       this.IPAddress = this.m_XPortProConfigMngr.IPAddr;
       this.LastException = this.m_XPortProConfigMngr.LastException;
 

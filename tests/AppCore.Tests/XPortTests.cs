@@ -30,15 +30,19 @@ namespace AppCore.Tests
         }
 
         [Fact]
-        public void FailedFtpQueryIsReportedOnce()
+        public void FailedFtpQueryAndUploadAreReportedOnce()
         {
             // nothing listens on 127.0.0.1:21 outside the namespace
             GetXPortFtpInformationen ftp = new GetXPortFtpInformationen();
-            int results = 0;
+            PutXPortFtpData put = new PutXPortFtpData();
+            int results = 0, failures = 0;
             ftp.EventResult += (s, e) => { if (!e.fOk) results++; };
+            put.EventException += (s, e) => failures++;
             ftp.Start("127.0.0.1");
+            put.Start("127.0.0.1", Path.GetTempFileName(), "x.xml", true);
             Thread.Sleep(2500);
             Assert.Equal(1, results);
+            Assert.Equal(1, failures);
         }
 
         private static string Search(string _StandIn)
