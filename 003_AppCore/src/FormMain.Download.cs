@@ -11,7 +11,7 @@ namespace AppCore
     /// <summary>
     /// Transfers to and from the gateway (GwTransfer over the window's link): project download,
     /// firmware download, reading a project back. A progress window shows the phase and its
-    /// percentage and closes through timerProgressClose when the transfer ends.
+    /// percentage and closes through timerProgressClose when the transfer ends, at once when it fails.
     /// </summary>
     public partial class FormMain
     {
@@ -57,13 +57,13 @@ namespace AppCore
 
         private void TransferFinished(GwTransferEventArgs e)
         {
-            timerProgressClose.Interval = constProgressCloseDelay;
-            timerProgressClose.Start();
             if (!e.Ok)
             {
-                ShowError(string.Format(Translated(e.ErrorKey), e.ErrorArgs));
+                ShowTransferError(string.Format(Translated(e.ErrorKey), e.ErrorArgs));
                 return;
             }
+            timerProgressClose.Interval = constProgressCloseDelay;
+            timerProgressClose.Start();
             if (e.Job == GwTransfer.Job.Download && m_AppInterface == AppInterface.Ethernet)
             {
                 UploadXPortFiles();
@@ -74,12 +74,22 @@ namespace AppCore
                 reader.Log += new EventHandler<LogEvent>(Producer_LogMsg);
                 if (!reader.Reconstruct(e.Image))
                 {
-                    ShowError(string.Format(Translated(reader.ErrorKey), reader.ErrorArgs));
+                    ShowTransferError(string.Format(Translated(reader.ErrorKey), reader.ErrorArgs));
                     return;
                 }
                 SetProject(reader.Project, string.Empty);
                 SetModified();
             }
+        }
+
+        /// <summary>
+        /// Closes the progress window at once, then shows _Text: Mono ignores closing a window
+        /// that the message box has disabled.
+        /// </summary>
+        private void ShowTransferError(string _Text)
+        {
+            timerProgressClose_Tick(timerProgressClose, EventArgs.Empty);
+            ShowError(_Text);
         }
 
         private void timerProgressClose_Tick(object sender, EventArgs e)

@@ -61,7 +61,7 @@ namespace AppCore
             }
             catch (Exception X)
             {
-                ShowError(X.Message);
+                ShowTransferError(X.Message);
                 return;
             }
             Queue<string[]> files = new Queue<string[]>();
@@ -82,7 +82,7 @@ namespace AppCore
             PutXPortFtpData ftp = new PutXPortFtpData();
             ftp.Log += new EventHandler<LogEvent>(Producer_LogMsg);
             ftp.Ok += delegate { Post(new Action(() => UploadNext(_Files))); };
-            ftp.EventException += delegate { Post(new Action(() => ShowError(string.Format(Translated("ErrorXPortFtp"), m_PcEthernet.Address)))); };
+            ftp.EventException += delegate { Post(new Action(() => ShowTransferError(string.Format(Translated("ErrorXPortFtp"), m_PcEthernet.Address)))); };
             ftp.Start(m_PcEthernet.Address, file[0], file[1], true);
         }
     }

@@ -42,7 +42,7 @@ namespace AppCore.Tests
     {
         private static bool ProgressClosed(FormMain _Form)
         {
-            return Field<FormProgress>(_Form, "m_FormProgress") == null;
+            return Field<FormProgress>(_Form, "m_FormProgress") == null && !Application.OpenForms.OfType<FormProgress>().Any();
         }
 
         private static void Click(FormMain _Form, string _Item)
@@ -72,7 +72,8 @@ namespace AppCore.Tests
 
                 // version, configuration, start, block 1; block 2 gets NACK
                 device.NackAfter(4);
-                List<string> shown = AnswerMessage();
+                // the message is read for longer than the progress window's close delay
+                List<string> shown = AnswerMessage(DialogResult.OK, 1500);
                 Click(form, "menuDownload");
                 GatewayMenuTests.WaitFor(() => shown.Count == 1 && ProgressClosed(form));
                 Assert.Contains("Nack", shown[0]);

@@ -69,14 +69,17 @@ namespace AppCore.Tests
         }
 
         /// <summary>
-        /// Answers the next message box with _Result and keeps its text.
+        /// Answers the next message box with _Result, _Delay ms after it opened, and keeps its text.
         /// </summary>
-        internal static System.Collections.Generic.List<string> AnswerMessage(DialogResult _Result = DialogResult.OK)
+        internal static System.Collections.Generic.List<string> AnswerMessage(DialogResult _Result = DialogResult.OK, int _Delay = 0)
         {
             System.Collections.Generic.List<string> texts = new System.Collections.Generic.List<string>();
+            DateTime due = DateTime.MaxValue;
             Answer(open =>
             {
                 if (open.GetType().Name != "MessageBoxForm") return false;
+                if (due == DateTime.MaxValue) due = DateTime.Now.AddMilliseconds(_Delay);
+                if (DateTime.Now < due) return false;
                 texts.Add(Field<string>(open, "msgbox_text"));
                 open.DialogResult = _Result;
                 return true;
