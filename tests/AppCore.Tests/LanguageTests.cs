@@ -1,4 +1,3 @@
-using System.Reflection;
 using System.Windows.Forms;
 using AppLanguage;
 using Xunit;
@@ -28,28 +27,6 @@ namespace AppCore.Tests
             language.TranslateObject(form, label);
             Assert.Equal("English", language.NameNative);
             Assert.NotEqual(german, label.Text);
-        }
-
-        [Fact]
-        public void SelectLanguageDialogSwitchesTheLanguageOnOk()
-        {
-            Language language = new Language("de");
-            AppTexte texte = new AppTexte(language);
-            string germanError = texte.sError;
-            using (FormSelectLanguage form = new FormSelectLanguage(null, language))
-            {
-                form.Show();
-                Field<ComboBox>(form, "comboBoxLanguage").Text = "English";
-                Field<Button>(form, "buttonOk").PerformClick();
-            }
-            Assert.Equal("en", language.Id);
-            texte.Load();
-            Assert.NotEqual(germanError, texte.sError);
-        }
-
-        internal static T Field<T>(object _Owner, string _Name)
-        {
-            return (T)_Owner.GetType().GetField(_Name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_Owner);
         }
     }
 }

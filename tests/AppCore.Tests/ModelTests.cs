@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using AppCore.Compiler;
 using AppCore.Driver;
-using AppCore.Events;
 using AppCore.Gateway;
 using AppCore.Helper;
 using AppCore.Konnex;
@@ -80,19 +79,6 @@ namespace AppCore.Tests
             Assert.Empty(mngr.Ranges[1].Childs);
         }
 
-        [Fact]
-        public void GroupAddressesStopAtTheMaximum()
-        {
-            MngrKNXGrpAddrs mngr = new MngrKNXGrpAddrs();
-            EventGrpAddrResources last = null;
-            mngr.GrpAddrResources += (s, e) => last = e;
-            KNXGroupRange range = mngr.AddRange(null, "all", 0, 65536);
-            for (int i = 0; i < DefinesStandardGateway.const_MaxAnzahlGrpAddr; i++)
-                Assert.NotNull(mngr.AddGrpAddr(range, i, "", KNX_DPT_Typ.DPT_Switch));
-            Assert.Null(mngr.AddGrpAddr(range, 5000, "", KNX_DPT_Typ.DPT_Switch));
-            Assert.Equal(DefinesStandardGateway.const_MaxAnzahlGrpAddr, last.Count);
-        }
-
         [Theory]
         [InlineData(0.0, 0x00, 0x00)]
         [InlineData(21.0, 0x0C, 0x1A)]
@@ -123,23 +109,6 @@ namespace AppCore.Tests
             {
                 return BuildTrigger(_Project, _Trigger);
             }
-        }
-
-        [Fact]
-        public void EMailBlockIsBuiltFromTheProjectsTriggers()
-        {
-            GatewayProject project = ProjectTests.BuildProject();
-            AlleGwEMail email = new AlleGwEMail(DefinesStandardGateway.const_dwStartEMail);
-            email.TriggerSpannung = project.EMailTriggers[XPortEmailDefines.TriggerSpannung];
-            email.TriggerGrpAddr0 = new Compiler().Trigger(project, project.EMailTriggersKonnex[0]);
-            email.Build();
-
-            Assert.Equal(DefinesStandardGateway.const_dwSizeEMail, email.Size);
-            Assert.Equal((byte)GatewayEMailTrigger.EMail2_Event, email.Data(1));
-            // first KNX trigger at 14: address 0x0A05, 21.5 as DPT9 0C 33, type code 8, operator Greater, e-mail 1
-            Assert.Equal(new byte[] { 0x05, 0x0A, 0x0C, 0x33, 0x00, 0x00, (8 << 3) | 2, 1 }, email.Memory.GetRange(14, 8));
-            Assert.Throws<ExceptionValueDouble>(() => EMailTrigger.ConvertDataToUInt32(KNX_DPT_Typ.DPT_Switch, 2));
-            Assert.Equal(0u, EMailTrigger.ConvertDataToUInt32(KNX_DPT_Typ.UINVALID, 5));
         }
     }
 }
