@@ -74,15 +74,15 @@ namespace GatewayDevice
         #region State
 
         public GwProtocolMode Mode { get; set; }
-        public ushort Version { get; set; }
-        public ushort PromStart { get; set; }
-        public ushort PromEnd { get; set; }
-        public ushort RamStart { get; set; }
-        public ushort RamEnd { get; set; }
+        public ushort Version { get; private set; }
+        public ushort PromStart { get; private set; }
+        public ushort PromEnd { get; private set; }
+        public ushort RamStart { get; private set; }
+        public ushort RamEnd { get; private set; }
         /// <summary>Checksum (GwFrame.Sum16) of the last finished project download.</summary>
-        public ushort Checksum { get; set; }
-        public int FlashPageSize { get; set; }
-        public byte ErasedValue { get; set; }
+        public ushort Checksum { get; private set; }
+        public int FlashPageSize { get; private set; }
+        public byte ErasedValue { get; private set; }
         public int RestartCount { get; private set; }
 
         /// <summary>The memory image (the array itself; lock-free reads for tests).</summary>

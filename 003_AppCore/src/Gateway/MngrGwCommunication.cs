@@ -174,22 +174,20 @@ namespace AppCore.Gateway
         }
 
         /// <summary>
-        /// How long (ms) a request waits for its answer before EventError(Timeout); at least 1.
+        /// How long (ms) a request waits for its answer before EventError(Timeout).
         /// </summary>
         public int ReplyTimeout
         {
             get { return m_ReplyTimeout; }
-            set { m_ReplyTimeout = Math.Max(1, value); }
         }
 
         /// <summary>
         /// The mode byte frames are checked and built with; read from the app setting
-        /// "GwProtocolMode" at construction. Takes effect at the next Open.
+        /// "GwProtocolMode" at construction.
         /// </summary>
         public GwProtocolMode ProtocolMode
         {
             get { return m_ProtocolMode; }
-            set { m_ProtocolMode = value; }
         }
 
         public GwOpenState OpenState
@@ -262,7 +260,7 @@ namespace AppCore.Gateway
         /// <summary>
         /// The device for the chosen interface, not yet open.
         /// </summary>
-        protected virtual IGwCommunicationDevice CreateDevice()
+        private IGwCommunicationDevice CreateDevice()
         {
             switch (m_Interface)
             {
