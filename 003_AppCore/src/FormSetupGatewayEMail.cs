@@ -116,6 +116,9 @@ namespace AppCore
                 for (int i = 0; i < m_Setup.Count; i++)
                 {
                     SMTPSetup smtpSetup = m_Setup[i];
+                    // Read before Minimum is raised: that clamps the spin box and its change
+                    // handler writes the clamped value into m_Setup[i].
+                    int nMinDelay = smtpSetup.MinDelay;
                     switch (i)
                     {
                         case 0:
@@ -140,7 +143,7 @@ namespace AppCore
 							// Each assignment from here on raises the control's change event, and
 							// its handler writes into m_Setup[0].
 							numericUpDownPort1.Value = smtpSetup.Port;
-                            numericUpDownMinDelay1.Value = smtpSetup.MinDelay;
+                            numericUpDownMinDelay1.Value = nMinDelay;
                             textBoxHost1.Text = smtpSetup.Host;
                             textBoxUser1.Text = smtpSetup.User;
                             textBoxPassword1.Text = smtpSetup.Password;
@@ -160,7 +163,7 @@ namespace AppCore
                             textBoxReceiver2.MaxLength = smtpSetup.constMaxCharReceiver;
                             textBoxSubject2.MaxLength = smtpSetup.constMaxCharSubject;
 							numericUpDownPort2.Value = m_Setup[i].Port;
-                            numericUpDownMinDelay2.Value = smtpSetup.MinDelay;
+                            numericUpDownMinDelay2.Value = nMinDelay;
                             textBoxHost2.Text = smtpSetup.Host;
                             textBoxUser2.Text = smtpSetup.User;
                             textBoxPassword2.Text = smtpSetup.Password;
@@ -180,7 +183,7 @@ namespace AppCore
                             textBoxReceiver3.MaxLength = smtpSetup.constMaxCharReceiver;
                             textBoxSubject3.MaxLength = smtpSetup.constMaxCharSubject;
 							numericUpDownPort3.Value = m_Setup[i].Port;
-                            numericUpDownMinDelay3.Value = smtpSetup.MinDelay;
+                            numericUpDownMinDelay3.Value = nMinDelay;
                             textBoxHost3.Text = smtpSetup.Host;
                             textBoxUser3.Text = smtpSetup.User;
                             textBoxPassword3.Text = smtpSetup.Password;

@@ -57,9 +57,11 @@ namespace AppCore.Tests
             AnswerDialog<FormSetupGatewayEMail>("buttonCancel", open => Field<TextBox>(open, "textBoxHost1").Text = "cancelled");
             Click(form, "menuSetupGatewayEMail");
             Assert.Equal(string.Empty, project.SMTPSetups[0].Host);
+            for (int i = 0; i < 3; i++) project.SMTPSetups[i].MinDelay = 600 + i;
             AnswerDialog<FormSetupGatewayEMail>("buttonOk", open => Field<TextBox>(open, "textBoxHost1").Text = "smtp.local");
             Click(form, "menuSetupGatewayEMail");
             Assert.Equal("smtp.local", project.SMTPSetups[0].Host);
+            Assert.Equal(new[] { 600, 601, 602 }, project.SMTPSetups.ConvertAll(s => s.MinDelay));
 
             AnswerDialog<AppCore.Forms.FormInput>("buttonOk", open =>
             {
