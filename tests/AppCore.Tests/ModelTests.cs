@@ -103,6 +103,16 @@ namespace AppCore.Tests
             Assert.Throws<System.ArgumentOutOfRangeException>(() => DPT9.DoubleToBigEndian(700000));
         }
 
+        [Fact]
+        public void SprintfCutsAResultLongerThanItsBuffer()
+        {
+            string text = null;
+            AppCore.StdLibs.stdio.sprintf(ref text, "%f", 1e300);
+            Assert.Equal(255, text.Length);
+            AppCore.StdLibs.stdio.sprintf(ref text, "%6.2f", 2.5);
+            Assert.Equal("  2.50", text);
+        }
+
         internal class Compiler : GatewayBase
         {
             public GwKNXTrigger Trigger(GatewayProject _Project, EMailTriggerKonnex _Trigger)

@@ -17,11 +17,10 @@ namespace AppCore.StdLibs
     /// <returns>Anzahl der geschriebenen Zeichen</returns>
     public static int sprintf(ref string sOut, string sFormat, double lftValue)
       {
-      // The buffer starts with a capacity of 256 characters; the format string must keep the
-      // result within that size.
+      // The buffer has a capacity of 256 characters; a longer result is cut to fit it.
       System.Text.StringBuilder sb = new System.Text.StringBuilder(256);
-      // The return value is the C runtime's count of written characters, passed through unchanged.
-      int iRes = msvcrt.sprintf(sb, sFormat, lftValue);
+      // The return value is the C runtime's count, passed through unchanged.
+      int iRes = msvcrt.snprintf(sb, (UIntPtr)sb.Capacity, sFormat, lftValue);
       sOut = sb.ToString();
       return iRes;
       }
