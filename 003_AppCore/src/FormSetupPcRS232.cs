@@ -37,8 +37,8 @@ namespace AppCore
       Translate();
       FillData();
       FillList();
-      // FillData runs before FillList so the stored port name is the text FillList keeps and
-      // restores after refilling the list. If nothing ends up selected, the first port is taken.
+      // FillList selects the stored port name after filling the list (text set on the empty list
+      // is ignored). If nothing ends up selected, the first port is taken.
       if (comboBoxPortName.SelectedIndex == -1)
       {
         if (comboBoxPortName.Items.Count > 0)
@@ -67,7 +67,7 @@ namespace AppCore
 
     private void FillList()
     {
-      string Backup=comboBoxPortName.Text;
+      string Backup=m_Setup.PortName;
 
       comboBoxPortName.Items.Clear();
       string[] PortNames = SerialPort.GetPortNames();
