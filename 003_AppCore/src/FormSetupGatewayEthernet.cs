@@ -95,18 +95,20 @@ namespace AppCore
 
         private void buttonSearchGateway_Click(object sender, EventArgs e)
         {
-            FormSearchGateways Dlg = new FormSearchGateways(this, m_Language, m_MngrXPortData);
-            DialogResult Result = Dlg.ShowDialog();
-            if (Result == System.Windows.Forms.DialogResult.OK)
+            using (FormSearchGateways Dlg = new FormSearchGateways(this, m_Language, m_MngrXPortData))
             {
-                XPortData xPortData = Dlg.SelectedXPort; 
-                // Mask and gateway are not filled from the search result. The address goes through
-                // the same validation as a typed one.
-                textBoxIPAddr.Text = xPortData.AsStringIPAddr();
-                textBoxIPName.Text = xPortData.AsStringHostName();
-                numericUpDownIPPort.Value = xPortData.AsValueIPPort();
-                checkBoxBootP.Checked = xPortData.AsBooleanBootP();
-                checkBoxDHCP.Checked = xPortData.AsBooleanDHCP();
+                DialogResult Result = Dlg.ShowDialog();
+                if (Result == System.Windows.Forms.DialogResult.OK)
+                {
+                    XPortData xPortData = Dlg.SelectedXPort; 
+                    // Mask and gateway are not filled from the search result. The address goes through
+                    // the same validation as a typed one.
+                    textBoxIPAddr.Text = xPortData.AsStringIPAddr();
+                    textBoxIPName.Text = xPortData.AsStringHostName();
+                    numericUpDownIPPort.Value = xPortData.AsValueIPPort();
+                    checkBoxBootP.Checked = xPortData.AsBooleanBootP();
+                    checkBoxDHCP.Checked = xPortData.AsBooleanDHCP();
+                }
             }
         }
 

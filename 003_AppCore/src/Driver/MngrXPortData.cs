@@ -42,18 +42,18 @@ namespace AppCore.Driver
 		/// <summary>
 		/// Timer welcher verschiedene Aktionen auslöst.
 		/// </summary>
-		private static Timer m_TimerGetXPortFtpData;
+		private Timer m_TimerGetXPortFtpData;
 
 		/// <summary>
 		/// Hand-off flag between event handlers and the timer: handlers set it, the 100 ms timer
 		/// consumes it and starts the next FTP query, so queries run strictly one after another.
 		/// </summary>
-		private static bool m_StartNextFtpQuery;
+		private bool m_StartNextFtpQuery;
 
 		/// <summary>
 		/// Locker-Object für den Threadzugriff auf die Liste "m_lstXPortData"
 		/// </summary>
-		private static System.Object m_Locker;
+		private System.Object m_Locker;
 
 		/// <summary>
 		/// Liste mit allen gefunden XPort-Devices
@@ -109,8 +109,8 @@ namespace AppCore.Driver
 
 		// -------------------------------------------------------------------
 		public MngrXPortData(bool _LogEnabled)	{
-			// Lock object, timer and flag are static, so a second instance replaces those of the
-			// first; the timer starts immediately and keeps ticking.
+			// Lock object, timer and flag belong to this instance; the timer runs from Start to the
+			// end of the pass.
 			m_LogEnabled = _LogEnabled;
 
 			// -------------------------------------------
@@ -142,7 +142,6 @@ namespace AppCore.Driver
 			m_TimerGetXPortFtpData = new Timer();
 			m_TimerGetXPortFtpData.Interval = 100;
 			m_TimerGetXPortFtpData.Elapsed += new ElapsedEventHandler(TimerGetXPortFtpData_Elapsed);
-			m_TimerGetXPortFtpData.Enabled = true;
 
 			// MsgDestination must be set before Start, because logging (when enabled) and the
 			// final result call m_Parent without a null check.
@@ -190,12 +189,14 @@ namespace AppCore.Driver
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
 		private void TimerGetXPortFtpData_Elapsed(object sender, ElapsedEventArgs e){
-			// Clear the flag before querying so a later timer tick cannot start the same step
-			// twice.
-			if (m_StartNextFtpQuery){
-				m_StartNextFtpQuery = false;
-				ggfLogMessage("m_TimerGetFirstXPortPort_Elapsed");
-				GetNextXPortFtpData();
+			// Clear the flag under the lock before querying so no other timer tick, also one
+			// running at the same time, can start the same step twice.
+			lock (m_Locker){
+				if (m_StartNextFtpQuery){
+					m_StartNextFtpQuery = false;
+					ggfLogMessage("m_TimerGetFirstXPortPort_Elapsed");
+					GetNextXPortFtpData();
+				}
 			}
 		}
 
@@ -208,35 +209,37 @@ namespace AppCore.Driver
 		private void m_FindXPorts_Result(object sender, BroadcastResult e){
 			// Runs when the broadcast search ends; keeps only devices whose product code matches
 			// the XPort Pro code.
-			try{
-				// Liste löschen
-				m_lstXPortData.Clear();
+			lock (m_Locker){
+				try{
+					// Liste löschen
+					m_lstXPortData.Clear();
 
-				int iCnt = 0;
+					int iCnt = 0;
 
-				if (e.fOk){
-					ggfLogMessage(string.Format("MngrXPortData::FindXPorts: {0} XPort-Device gefunden", e.listResult.Count));
+					if (e.fOk){
+						ggfLogMessage(string.Format("MngrXPortData::FindXPorts: {0} XPort-Device gefunden", e.listResult.Count));
 
-					foreach (XPortData lItem in e.listResult){
-						if (lItem.AsStringProduct() == constXPortProKennung){
-							iCnt += 1;
-							m_lstXPortData.Add(lItem);
+						foreach (XPortData lItem in e.listResult){
+							if (lItem.AsStringProduct() == constXPortProKennung){
+								iCnt += 1;
+								m_lstXPortData.Add(lItem);
+							}
 						}
+
+						ggfLogMessage(string.Format("{0} XPortPro-Device gefunden", iCnt));
+
+						// vorbereiten Liste für nächsten Teil
+						m_idxXPortData = -1;
 					}
-
-					ggfLogMessage(string.Format("{0} XPortPro-Device gefunden", iCnt));
-
-					// vorbereiten Liste für nächsten Teil
-					m_idxXPortData = -1;
+					else{
+						ggfLogMessage("MngrXPortData: m_FindXPorts mit FEHLER beendet");
+					}
 				}
-				else{
-					ggfLogMessage("MngrXPortData: m_FindXPorts mit FEHLER beendet");
+				finally{
+					// Set even on failure or exception, so the timer still continues; with an empty
+					// list the next step reports an empty result at once.
+					m_StartNextFtpQuery = true;
 				}
-			}
-			finally{
-				// Set even on failure or exception, so the timer still continues; with an empty
-				// list the next step reports an empty result at once.
-				m_StartNextFtpQuery = true;
 			}
 		}
 
@@ -312,8 +315,9 @@ namespace AppCore.Driver
 
 			// sind alle erledigt?
 			if (m_idxXPortData >= m_lstXPortData.Count){
-				// All devices done (also when the list is empty): hand a copy of the list to the
-				// destination.
+				// All devices done (also when the list is empty): stop the timer and hand a copy of
+				// the list to the destination.
+				m_TimerGetXPortFtpData.Enabled = false;
 				ggfMngrXPortDataResult(m_lstXPortData);
 			}
 			else{
@@ -332,7 +336,8 @@ namespace AppCore.Driver
 		public void Start()	{
 			ggfLogMessage("MngrXPortData::Start()");
 			// Clears the old result; the FTP chain is started only by the search result event.
-			m_lstXPortData.Clear();
+			lock (m_Locker) m_lstXPortData.Clear();
+			m_TimerGetXPortFtpData.Enabled = true;
 			m_FindXPorts.Start();
 		}
 
