@@ -33,7 +33,7 @@ namespace AppCore.Compiler
                 // Matches by reference or by equal bytes, so a distinct array with the same
                 // content finds the earlier entry. A null value matches only an entry stored as
                 // null; the first match in insertion order wins.
-                if (item.Value == _Value || (_Value != null && item.Value.SequenceEqual(_Value)))
+                if (item.Value == _Value || (_Value != null && item.Value != null && item.Value.SequenceEqual(_Value)))
                     return item;
             }
             return null;

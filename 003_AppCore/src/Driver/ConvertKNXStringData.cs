@@ -626,6 +626,7 @@ namespace AppCore.Driver
           case GwBaseDefines.KNX_DPT_Typ.DPT_SWITCH:
           case GwBaseDefines.KNX_DPT_Typ.DPT_Switch:
           case GwBaseDefines.KNX_DPT_Typ.DPT_DIMMSTEP:
+          case GwBaseDefines.KNX_DPT_Typ.DPT_CHAR:
           case GwBaseDefines.KNX_DPT_Typ.DPT_BYTE:
           case GwBaseDefines.KNX_DPT_Typ.DPT_RAW:
           case GwBaseDefines.KNX_DPT_Typ.DPT_ANGLE:

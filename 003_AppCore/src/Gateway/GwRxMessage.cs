@@ -391,6 +391,7 @@ namespace AppCore.Gateway
         /// </summary>
         public void Add(byte[] _Data, int _cbData)
         {
+            ggfLogDebugAddData(_Data, _cbData);
             for (int i = 0; i < _cbData; i++)
             {
                 byte Byte = _Data[i];
