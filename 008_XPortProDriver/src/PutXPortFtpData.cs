@@ -108,10 +108,8 @@ namespace XPortPro.Driver {
 
       this.fireLog("PutXPortFtpData::TransmitTask() ENTRY");
       try {
-        string sPara = _Parameter as string;
-        // Parameters travel as one comma-joined string, so paths containing commas break the count
-        // check and raise an exception.
-        string[] arrParas = sPara.Split(',');
+        // Parameters travel as one array, so a path may contain commas.
+        string[] arrParas = _Parameter as string[];
         if (4 != arrParas.Length)
           throw new Exception("Items.Length != 4");
 
@@ -157,7 +155,7 @@ namespace XPortPro.Driver {
       this.fireLog("PutXPortFtpData::Start(" + sPara + ")");
 
       this.m_TransmitThread = new Thread(new ParameterizedThreadStart(this.TransmitTask));
-      this.m_TransmitThread.Start(sPara);
+      this.m_TransmitThread.Start(new string[] { sIpAddr, sSrcPath, sDesPath, isUTF8.ToString() });
     }
   }
 }

@@ -87,6 +87,14 @@ namespace AppCore.Tests
                 GatewayMenuTests.WaitFor(() => File.Exists(Path.Combine(xport.Folder, Defines.constProjectFileName)));
                 Assert.True(File.Exists(Path.Combine(xport.Folder, Defines.constSetupFileName)));
                 Assert.True(File.Exists(Path.Combine(xport.Folder, Defines.constEMailFileName)));
+                // a local path may hold a comma
+                string comma = Path.Combine(m_Folder, "a,b.txt");
+                File.WriteAllText(comma, "x");
+                XPortPro.Driver.PutXPortFtpData put = new XPortPro.Driver.PutXPortFtpData();
+                bool uploaded = false;
+                put.Ok += (s, e) => uploaded = true;
+                put.Start("127.0.0.1", comma, "a.txt", true);
+                GatewayMenuTests.WaitFor(() => uploaded);
 
                 // and the project copy on the XPort opens from the device
                 Click(form, "menuFileNew");

@@ -99,8 +99,7 @@ namespace XPortPro.Driver.Driver
         }
 
         /// <summary>
-        /// The parameter is the comma-joined string built by Start. A value that contains a comma
-        /// changes the field count and ends in the throw below.
+        /// The parameter is the array built by Start, so a path may contain commas.
         /// </summary>
         void TransmitTask( object _Parameter )
         {
@@ -108,9 +107,9 @@ namespace XPortPro.Driver.Driver
 
             try
             {
-                // A parameter that is not a string makes this null, and the resulting exception is
-                // reported through Error.
-                String[] S = (_Parameter as String).Split(',');
+                // A parameter that is not a string array makes this null, and the resulting
+                // exception is reported through Error.
+                String[] S = _Parameter as String[];
 
                 if (S.Length != 4) 
                     throw new Exception("Items.Length != 4");
@@ -127,16 +126,17 @@ namespace XPortPro.Driver.Driver
                     File.Delete(sSrcPath);
                 }
 
-                WebClient W = new WebClient();
+                using (WebClient W = new WebClient())
+                {
+                    NetworkCredential Cre = new NetworkCredential(m_defaultDefaultUser, m_defaultDefaultPwrd);
 
-                NetworkCredential Cre = new NetworkCredential(m_defaultDefaultUser, m_defaultDefaultPwrd);
+                    Uri Des = new Uri(string.Format("ftp://{0}{1}",
+                                        sDesIp, sDesPath));
 
-                Uri Des = new Uri(string.Format("ftp://{0}{1}",
-                                    sDesIp, sDesPath));
+                    W.Credentials = Cre;
 
-                W.Credentials = Cre;
-
-                W.DownloadFile(Des.ToString(), sSrcPath);
+                    W.DownloadFile(Des.ToString(), sSrcPath);
+                }
 
                 ggfOk();
             }
@@ -161,7 +161,7 @@ namespace XPortPro.Driver.Driver
             ggfLog("GetPortFtpData::Start(" + Param + ")");
 
             m_TransmitThread = new Thread(TransmitTask);
-            m_TransmitThread.Start(Param);
+            m_TransmitThread.Start(new String[] { _IpAddr, sSrcPath, sDesPath, isUTF8.ToString() });
         }
     }
 }
