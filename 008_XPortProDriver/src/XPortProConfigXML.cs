@@ -18,9 +18,9 @@ namespace XPortPro.Driver
 
     /// <summary>
     /// Compared as this exact literal against the decoded text of the IP address and gateway
-    /// values. A match is returned as an empty string.
+    /// values (written &lt;None&gt; in the XML). A match is returned as an empty string.
     /// </summary>
-    public const string constValueNONE = "&#60;None&#62;";
+    public const string constValueNONE = "<None>";
 
     public const string constConfigRecord = "configrecord";
     public const string constConfigGroup = "configgroup";
@@ -307,6 +307,7 @@ namespace XPortPro.Driver
     public void ReadFromFile(string _FilePath)
     {
       m_XmlDocument.Load(_FilePath);
+      m_xnlConfigGroups = m_XmlDocument.SelectNodes(constConfigRecord + "/" + constConfigGroup);
     }
   }
 }

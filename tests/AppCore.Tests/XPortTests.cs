@@ -45,6 +45,16 @@ namespace AppCore.Tests
             Assert.Equal(1, failures);
         }
 
+        [Fact]
+        public void ConfigReadFromAFileAnswersNoneAsAnEmptyAddress()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "<configrecord><configgroup name=\"interface\" instance=\"eth0\"><configitem name=\"ip address\"><value>&lt;None&gt;</value></configitem></configgroup></configrecord>");
+            XPortProConfigXML xml = new XPortProConfigXML();
+            xml.ReadFromFile(path);
+            Assert.Equal(string.Empty, xml.GetIPAddress());
+        }
+
         private static string Search(string _StandIn)
         {
             // xunit runs a shadow copy: the exe and its parts are in the build folder
