@@ -46,15 +46,15 @@ namespace XPortPro.Driver {
     }
 
     /// <summary>
-    /// The received flag is set only when a subscriber exists, so with no EventResult handler
-    /// QueryTask always ends with its timeout error.
+    /// The received flag is set also when no EventResult handler exists, so QueryTask does not
+    /// report a successful download as a timeout.
     /// </summary>
     private void HandleXPortFtpDataResult (string _sIPAddr, string _sData) {
+      this.m_FtpDataReceived = true;
       if (null == this.EventResult)
         return;
 
       bool fOk = true;
-      this.m_FtpDataReceived = true;
       XPortFtpDataResult xPortFtpDataResult = new XPortFtpDataResult(_sIPAddr, fOk, _sData);
       this.EventResult(this, xPortFtpDataResult);
     }
@@ -139,9 +139,8 @@ namespace XPortPro.Driver {
         this.m_FtpDataReceived = false;
         this.m_XPortProConfigMngr.Download();
 
-        // Fixed at 10 polls of constSleepTime, about one second; ReceiveTimeout does not affect
-        // this wait.
-        int nLoopEnde = 10;
+        // Poll count is timeout divided by sleep time, 1000 / 100 = 10 by default.
+        int nLoopEnde = this.m_nFtpReceiveTimeout / constSleepTime;
         for (int nCnt = 0; nCnt < nLoopEnde; nCnt++) {
           if (this.m_FtpDataReceived)
             return;

@@ -26,10 +26,9 @@ namespace XPortPro.Driver
         private string m_sFlags;
 
         /// <summary>
-        /// Static, but the constructor assigns it again. Each new instance therefore replaces the
-        /// object that later Download calls lock on.
+        /// Shared by all instances, so downloads run one at a time.
         /// </summary>
-        private static Object m_Lock = null;
+        private static readonly Object m_Lock = new Object();
 
         public event EventHandler<EventArgs>            EventException;
         public event EventHandler<XPortProConfigDebug>  DebugMsg;
@@ -95,8 +94,6 @@ namespace XPortPro.Driver
             IPAddr = _sIpAddr;
             User = _sUser;
             Password = _sPassword;
-
-            m_Lock = new Object();
 
             // Starts with an empty selection so that AddConfig adds no leading comma.
             ClrConfig();
@@ -296,14 +293,15 @@ namespace XPortPro.Driver
                 if (!System.IO.File.Exists(m_sSrcPath))
                     throw new Exception(String.Format("File '{0}' not found!", m_sSrcPath));
 
-                System.IO.FileStream F = new System.IO.FileStream(m_sSrcPath, System.IO.FileMode.Open);
-                byte[] B = new byte[F.Length];
+                byte[] B;
+                using (System.IO.FileStream F = new System.IO.FileStream(m_sSrcPath, System.IO.FileMode.Open))
+                {
+                    B = new byte[F.Length];
 
-                // A short read aborts before anything is sent.
-                if (F.Read(B, 0, B.Length) != B.Length)
-                    throw new Exception(String.Format("File '{0}' not read!", m_sSrcPath));
-
-                F.Close();
+                    // A short read aborts before anything is sent.
+                    if (F.Read(B, 0, B.Length) != B.Length)
+                        throw new Exception(String.Format("File '{0}' not read!", m_sSrcPath));
+                }
 
                 string S = string.Empty;
 
@@ -328,9 +326,9 @@ namespace XPortPro.Driver
                 fireDebugMsg(m_sIpAddr, "Pwrd: ******");
                 fireDebugMsg(m_sIpAddr, "URI: " + Des.AbsoluteUri);
 
-                WebClient W = new WebClient { Credentials = Cre };
-
-                Byte[] B2  = W.UploadData(Des, B);
+                Byte[] B2;
+                using (WebClient W = new WebClient { Credentials = Cre })
+                    B2 = W.UploadData(Des, B);
 
                 string S2 = Encoding.ASCII.GetString(B2);
 
