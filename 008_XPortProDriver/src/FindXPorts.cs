@@ -150,7 +150,8 @@ namespace XPortPro.Driver {
       Socket sckXPortProSearch = null;
 
       byte[] bySendBuffer = { 0x00, 0x00, 0x00, 0xF6 };
-      byte[] byRecvBuffer = new byte[constAnswerF7Size];
+      // Room for any datagram, so a longer reply is read whole and ignored below.
+      byte[] byRecvBuffer = new byte[ushort.MaxValue];
 
       try {
         EndPoint txEndPoint = _txIPEndPoint;
@@ -213,9 +214,8 @@ namespace XPortPro.Driver {
     }
 
     private void QueryTask () {
-      // The shared list is cleared and refilled per run; starting a second query while one runs
-      // would have both threads using it.
-      this.m_ListXPortData.Clear();
+      // Each run fills a new list, so a subscriber that keeps the last result is not changed.
+      this.m_ListXPortData = new List<XPortData>();
 
       foreach (IPEndPoint ipEndPoint in this.BuildIPEndPoints()) {
         if (this.Terminate)

@@ -74,7 +74,7 @@ namespace XPortPro.Driver
                 case XPortProConfigFlags.TunnelPacking: return "tunnel packing";
                 case XPortProConfigFlags.TunnelSerial: return "tunnel serial";
                 case XPortProConfigFlags.Vip: return "vip";
-                case XPortProConfigFlags.XmlImportControl: return "xmp import control";
+                case XPortProConfigFlags.XmlImportControl: return "xml import control";
             }
 
             throw new Exception( String.Format("XPortProConfigHelper.XPortProConfigFlagAsText: unknown '{0}'", _Flag));
