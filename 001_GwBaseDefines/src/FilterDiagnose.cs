@@ -176,11 +176,9 @@ namespace GwBaseDefines
             ggfNewLineAndTimeStamp();
             m_Protokoll.Add("KNX->GW: ", m_ColorKnx);
             m_Protokoll.Add(" Device:", m_ColorText);
-            // The colours appear crossed: the source is drawn in the destination colour and the
-            // group address in the source colour.
-            m_Protokoll.Add(BuildPhysAddr(m_RxSource), m_ColorDestination);
+            m_Protokoll.Add(BuildPhysAddr(m_RxSource), m_ColorSource);
             m_Protokoll.Add(" Addr:", m_ColorText);
-            m_Protokoll.Add(BuildKnxAddr(m_Notification, m_RxDestination), m_ColorSource);
+            m_Protokoll.Add(BuildKnxAddr(m_Notification, m_RxDestination), m_ColorDestination);
             m_Protokoll.Add(" Value:", m_ColorText);
             m_Protokoll.Add(m_RxValue, m_ColorValue);
             m_StartOfLine = true;
