@@ -10,7 +10,7 @@
 
 FindXPorts broadcasts on every interface: run the program's search only inside a loopback-only
 network namespace, e.g. as root:
-  unshare -n sh -c 'ip link set lo up; stubs/XPort/xport.py & xvfb-run -a mono 003_AppCore/bin/Debug/net48/AppCore.exe'
+  unshare -n sh -c 'ip link set lo up; stubs/XPort/xport.py & xvfb-run -a mono AppCore/bin/Debug/net48/AppCore.exe'
 """
 import argparse
 import os
