@@ -54,7 +54,7 @@ namespace GwBaseDefines
     /// </summary>
     public static string Execute(List<byte> _Memory, int _Addr)
     {
-      string sError = string.Empty;
+      string sDump = string.Empty;
       int iLen      = _Memory.Count;
       int j         = 0;
 
@@ -73,16 +73,16 @@ namespace GwBaseDefines
           sOut += "   ";
         }
         sOut += " " + sData;
-        if (!string.IsNullOrEmpty(sError)) {
-          sError += Environment.NewLine;
+        if (!string.IsNullOrEmpty(sDump)) {
+          sDump += Environment.NewLine;
         }
-        sError += sOut;
+        sDump += sOut;
         
         iLen   -= packSize;
         _Addr  += packSize;
       } while (iLen != 0);
 
-      return sError;
+      return sDump;
     }
   }
 }
