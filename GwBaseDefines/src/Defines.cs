@@ -56,11 +56,11 @@ namespace GwBaseDefines
         /// <returns></returns>
         public static string BuildXPortConfigPath(string _sIPAddr)
         {
-            string sTest = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            string sPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
             char cTrenner = System.IO.Path.DirectorySeparatorChar;      // '\\'; aber portabler.
             // One file per IP address string, kept in the local application data folder; the
             // address is put into the file name as it stands.
-            return (sTest + cTrenner.ToString() + _sIPAddr + ".xml");
+            return (sPath + cTrenner.ToString() + _sIPAddr + ".xml");
         }
         #endregion
         #region Host-eMailPath
@@ -68,9 +68,9 @@ namespace GwBaseDefines
         {
             get
             {
-                string sTest = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+                string sPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
                 char cTrenner = System.IO.Path.DirectorySeparatorChar;      // '\\'; aber portabler.
-                return (sTest + cTrenner.ToString() + constEMailFileName);
+                return (sPath + cTrenner.ToString() + constEMailFileName);
             }
         }
         #endregion
@@ -96,9 +96,9 @@ namespace GwBaseDefines
         /// <returns></returns>
         public static string BuildHostSetupPath()
         {
-            string sTest = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            string sPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
             char cTrenner = System.IO.Path.DirectorySeparatorChar;      // '\\'; aber portabler.
-            return (sTest + cTrenner.ToString() + constSetupFileName);
+            return (sPath + cTrenner.ToString() + constSetupFileName);
         }
         #endregion
 
