@@ -89,8 +89,7 @@ namespace GwBaseDefines
         {
             // Prints four fraction digits, more than the three given in the summary, and ends with
             // ": ".
-            string sTemp = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.ffff: ");
-            return (sTemp);
+            return (DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.ffff: "));
         }
 
         private bool GetSource()

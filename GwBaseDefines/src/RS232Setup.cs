@@ -165,16 +165,14 @@ namespace GwBaseDefines
         {
             // The object initializer runs after the constructor, so the defaults, including a port
             // lookup, are set first and then overwritten.
-            RS232Setup temp = new RS232Setup()
+            return (new RS232Setup()
             {
                 BaudRate = this.BaudRate,
                 DataBits = this.DataBits,
                 StopBits = this.StopBits,
                 Parity = this.Parity,
                 PortName = this.PortName
-            };
-
-            return (temp);
+            });
         }
 
         /// <summary>
@@ -308,9 +306,8 @@ namespace GwBaseDefines
             {
                 // A new array is built on every read, so callers may change the returned array
                 // without affecting validation.
-                int[] iTemp = new int[] {  1200, 2400, 4800, 9600, 
-                                          19200, 38400, 57600, 115200 };
-                return (iTemp);
+                return (new int[] {  1200, 2400, 4800, 9600, 
+                                          19200, 38400, 57600, 115200 });
             }
         }
 
@@ -321,8 +318,7 @@ namespace GwBaseDefines
         {
             get
             {
-                int[] iTemp = new int[] { 7, 8 };
-                return (iTemp);
+                return (new int[] { 7, 8 });
             }
         }
 
@@ -333,10 +329,9 @@ namespace GwBaseDefines
         {
             get
             {
-                StopBits[] iTemp = new StopBits[] { StopBits.One,
+                return (new StopBits[] { StopBits.One,
                                         StopBits.Two
-                };
-                return (iTemp);
+                });
             }
         }
 
@@ -347,11 +342,10 @@ namespace GwBaseDefines
         {
             get
             {
-                Parity[] iTemp = new Parity[] {  Parity.None,
+                return (new Parity[] {  Parity.None,
                                                 Parity.Even,
                                                 Parity.Odd
-                };
-                return (iTemp);
+                });
             }
 
         }

@@ -137,15 +137,14 @@ namespace GwBaseDefines
         public RS485Setup Get()
         {
             // Fields set in the initializer replace the defaults that the constructor wrote first.
-            RS485Setup temp = new RS485Setup()
+            return (new RS485Setup()
             {
                 BaudRate = this.BaudRate,
                 DataBits = this.DataBits,
                 StopBits = this.StopBits,
                 Parity = this.Parity,
                 FullDuplex = this.FullDuplex
-            };
-            return (temp);
+            });
         }
 
         /// <summary>

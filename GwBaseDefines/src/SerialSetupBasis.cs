@@ -67,8 +67,7 @@ namespace GwBaseDefines
         public string ToBaudRateString(int _BaudRate)
         {
             // For example 19200 gives "19200 Baud".
-            string sTest = string.Format("{0} Baud", _BaudRate);
-            return (sTest);
+            return (string.Format("{0} Baud", _BaudRate));
         }
 
         public string ToBaudRateString()
