@@ -5,8 +5,8 @@ using System.Xml.Serialization;
 namespace GwBaseDefines
 {
     /// <summary>
-    /// RS485 settings without a port name; invalid values fall back to hard-coded defaults that
-    /// match the RS232 ones but are written here as literals, so changing RS232Defaults does not
+    /// RS485 settings without a port name; invalid values fall back to the RS485Defaults defaults,
+    /// which match the RS232 ones but are kept apart, so changing RS232Defaults does not
     /// change them.
     /// </summary>
     public class RS485Setup : SerialSetupBasis
@@ -29,7 +29,7 @@ namespace GwBaseDefines
                 if (RS485Defaults.IsBaudRate(value))
                     m_BaudRate = value;
                 else
-                    m_BaudRate = 9600;
+                    m_BaudRate = RS485Defaults.constDefaultBaudRate;
             }
         }
         #endregion
@@ -47,7 +47,7 @@ namespace GwBaseDefines
                 if (RS485Defaults.IsDataBits(value))
                     m_DataBits = value;
                 else
-                    m_DataBits = 8;
+                    m_DataBits = RS485Defaults.constDefaultDataBits;
             }
         }
         #endregion
@@ -65,7 +65,7 @@ namespace GwBaseDefines
                 if (RS485Defaults.IsStopBits(value))
                     m_StopBits = value;
                 else
-                    m_StopBits = StopBits.One;
+                    m_StopBits = RS485Defaults.constDefaultStopBits;
             }
         }
         #endregion
@@ -83,7 +83,7 @@ namespace GwBaseDefines
                 if (RS485Defaults.IsParity(value))
                     m_Parity = value;
                 else
-                    m_Parity = Parity.None;
+                    m_Parity = RS485Defaults.constDefaultParity;
             }
         }
         #endregion
@@ -121,11 +121,11 @@ namespace GwBaseDefines
         {
             // These go through the setters, so if RS485Defaults did not list a value the setter
             // would still store the same fallback.
-            BaudRate = 9600;
-            DataBits = 8;
-            StopBits = StopBits.One;
-            Parity   = Parity.None;
-            FullDuplex = false;
+            BaudRate = RS485Defaults.constDefaultBaudRate;
+            DataBits = RS485Defaults.constDefaultDataBits;
+            StopBits = RS485Defaults.constDefaultStopBits;
+            Parity   = RS485Defaults.constDefaultParity;
+            FullDuplex = RS485Defaults.constDefaultFullDuplex;
         }
         #endregion
 
