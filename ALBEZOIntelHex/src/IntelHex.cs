@@ -158,12 +158,12 @@ namespace ALBEZO.IntelHex
 			int size = GetSize(_BinLines, _firstIndex, _lastIndex);
 			_Memory.Data = new byte[size];
 
-			int tmp = 0;
+			int idxMemory = 0;
 			for(int i = _firstIndex; i <= _lastIndex; i++)
 			{
 				foreach(byte b in _BinLines[i].Data)
 				{
-					_Memory.Data[tmp++] = b;
+					_Memory.Data[idxMemory++] = b;
 				}
 			}
 		}
