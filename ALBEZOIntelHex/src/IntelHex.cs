@@ -223,13 +223,13 @@ namespace ALBEZO.IntelHex
 					throw new Exception();
 				}
 
-				int _tmp = _FlashPageSize;
+				int shiftedPageSize = _FlashPageSize;
 				// Adds one mask bit per shift until the set bit reaches bit 0: 0x80 takes seven
 				// shifts and gives 0x7F. A page size of 1 gives 0, which callers treat as failure.
 				for(int i = 0; i < 32; i++)
 				{
-					if((_tmp & 0x01) == 1) break;
-					_tmp = _tmp >> 1;
+					if((shiftedPageSize & 0x01) == 1) break;
+					shiftedPageSize = shiftedPageSize >> 1;
 					retValue = retValue << 1;
 					retValue |= 0x01;
 				}
