@@ -277,7 +277,7 @@ namespace AppCore
             | System.Windows.Forms.ToolStripStatusLabelBorderSides.Bottom)));
             this.stateModified.BorderStyle = System.Windows.Forms.Border3DStyle.Sunken;
             this.stateModified.Name = "stateModified";
-            this.stateModified.Size = new System.Drawing.Size(xOffsetDruck2, 19);
+            this.stateModified.Size = new System.Drawing.Size(20, 19);
             this.stateModified.Text = "*";
             // 
             // statusPhysAddr
@@ -395,7 +395,7 @@ namespace AppCore
             this.toolStripMenuItem7,
             this.menuFileClose});
             this.menuFile.Name = "menuFile";
-            this.menuFile.Size = new System.Drawing.Size(68, xOffsetDruck2);
+            this.menuFile.Size = new System.Drawing.Size(68, 20);
             this.menuFile.Text = "menuFile";
             this.menuFile.Click += new System.EventHandler(this.menuFile_Click);
             // 
@@ -568,7 +568,7 @@ namespace AppCore
             this.toolStripMenuItem22,
             this.menuStringInternetSuche});
             this.menuString.Name = "menuString";
-            this.menuString.Size = new System.Drawing.Size(81, xOffsetDruck2);
+            this.menuString.Size = new System.Drawing.Size(81, 20);
             this.menuString.Text = "menuString";
             // 
             // menuStringEdit
@@ -621,7 +621,7 @@ namespace AppCore
             this.menuETS.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.menuETSSync});
             this.menuETS.Name = "menuETS";
-            this.menuETS.Size = new System.Drawing.Size(69, xOffsetDruck2);
+            this.menuETS.Size = new System.Drawing.Size(69, 20);
             this.menuETS.Text = "menuETS";
             // 
             // menuETSSync
@@ -639,7 +639,7 @@ namespace AppCore
             this.menuDownload,
             this.menuDownloadFirmware});
             this.menuProgramming.Name = "menuProgramming";
-            this.menuProgramming.Size = new System.Drawing.Size(124, xOffsetDruck2);
+            this.menuProgramming.Size = new System.Drawing.Size(124, 20);
             this.menuProgramming.Text = "menuProgramming";
             // 
             // menuChangeSetupInterface
@@ -676,7 +676,7 @@ namespace AppCore
             this.menuReconstructionMenue.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.menuReconstruction});
             this.menuReconstructionMenue.Name = "menuReconstructionMenue";
-            this.menuReconstructionMenue.Size = new System.Drawing.Size(161, xOffsetDruck2);
+            this.menuReconstructionMenue.Size = new System.Drawing.Size(161, 20);
             this.menuReconstructionMenue.Text = "menuReconstructionMenu";
             // 
             // menuReconstruction
@@ -699,7 +699,7 @@ namespace AppCore
             this.toolStripMenuItem14,
             this.menuStartLastProject});
             this.menuSetup.Name = "menuSetup";
-            this.menuSetup.Size = new System.Drawing.Size(80, xOffsetDruck2);
+            this.menuSetup.Size = new System.Drawing.Size(80, 20);
             this.menuSetup.Text = "menuSetup";
             // 
             // menuLanguage
@@ -910,7 +910,7 @@ namespace AppCore
             this.menuDiagnosticStart,
             this.menuGatewayVersion});
             this.menuDiagnostic.Name = "menuDiagnostic";
-            this.menuDiagnostic.Size = new System.Drawing.Size(106, xOffsetDruck2);
+            this.menuDiagnostic.Size = new System.Drawing.Size(106, 20);
             this.menuDiagnostic.Text = "menuDiagnostic";
             // 
             // menuDiagnosticStart
@@ -934,7 +934,7 @@ namespace AppCore
             this.menuAbout,
             this.menuUpdate});
             this.menuHelpAbout.Name = "menuHelpAbout";
-            this.menuHelpAbout.Size = new System.Drawing.Size(108, xOffsetDruck2);
+            this.menuHelpAbout.Size = new System.Drawing.Size(108, 20);
             this.menuHelpAbout.Text = "menuHelpAbout";
             // 
             // menuHelp
@@ -968,7 +968,7 @@ namespace AppCore
             this.menuDebugAnzeige,
             this.menuDebugGateway});
             this.menuDEBUG.Name = "menuDEBUG";
-            this.menuDEBUG.Size = new System.Drawing.Size(87, xOffsetDruck2);
+            this.menuDEBUG.Size = new System.Drawing.Size(87, 20);
             this.menuDEBUG.Text = "menuDEBUG";
             // 
             // menuDebugAnzeige
@@ -1336,7 +1336,7 @@ namespace AppCore
             this.treeViewKNXGateway.HideSelection = false;
             this.treeViewKNXGateway.ImageIndex = 0;
             this.treeViewKNXGateway.ImageList = this.imageListKNXGateway;
-            this.treeViewKNXGateway.Location = new System.Drawing.Point(0, xOffsetDruck2);
+            this.treeViewKNXGateway.Location = new System.Drawing.Point(0, 20);
             this.treeViewKNXGateway.Name = "treeViewKNXGateway";
             this.treeViewKNXGateway.SelectedImageIndex = 0;
             this.treeViewKNXGateway.Size = new System.Drawing.Size(250, 444);
@@ -1360,7 +1360,7 @@ namespace AppCore
             this.textBoxKNXGateway.Location = new System.Drawing.Point(0, 0);
             this.textBoxKNXGateway.Name = "textBoxKNXGateway";
             this.textBoxKNXGateway.ReadOnly = true;
-            this.textBoxKNXGateway.Size = new System.Drawing.Size(250, xOffsetDruck2);
+            this.textBoxKNXGateway.Size = new System.Drawing.Size(250, 20);
             this.textBoxKNXGateway.TabIndex = 0;
             this.textBoxKNXGateway.Text = "textBoxKNXGateway";
             // 
@@ -1371,7 +1371,7 @@ namespace AppCore
             this.treeViewKNXGrpAddr.HideSelection = false;
             this.treeViewKNXGrpAddr.ImageIndex = 0;
             this.treeViewKNXGrpAddr.ImageList = this.imageListKNXGrpAddr;
-            this.treeViewKNXGrpAddr.Location = new System.Drawing.Point(0, xOffsetDruck2);
+            this.treeViewKNXGrpAddr.Location = new System.Drawing.Point(0, 20);
             this.treeViewKNXGrpAddr.Name = "treeViewKNXGrpAddr";
             this.treeViewKNXGrpAddr.SelectedImageIndex = 0;
             this.treeViewKNXGrpAddr.Size = new System.Drawing.Size(246, 444);
@@ -1398,7 +1398,7 @@ namespace AppCore
             this.textBoxKNXGrpAddr.Location = new System.Drawing.Point(0, 0);
             this.textBoxKNXGrpAddr.Name = "textBoxKNXGrpAddr";
             this.textBoxKNXGrpAddr.ReadOnly = true;
-            this.textBoxKNXGrpAddr.Size = new System.Drawing.Size(246, xOffsetDruck2);
+            this.textBoxKNXGrpAddr.Size = new System.Drawing.Size(246, 20);
             this.textBoxKNXGrpAddr.TabIndex = 2;
             this.textBoxKNXGrpAddr.Text = "textBoxKNXGrpAddr";
             // 
@@ -1409,7 +1409,7 @@ namespace AppCore
             this.textBoxWork.Location = new System.Drawing.Point(0, 0);
             this.textBoxWork.Name = "textBoxWork";
             this.textBoxWork.ReadOnly = true;
-            this.textBoxWork.Size = new System.Drawing.Size(352, xOffsetDruck2);
+            this.textBoxWork.Size = new System.Drawing.Size(352, 20);
             this.textBoxWork.TabIndex = 3;
             this.textBoxWork.Text = "textBoxWork";
             // 
