@@ -1552,7 +1552,7 @@ namespace AppCore
             this.cmGwRootCollapse.Name = "cmGwRootCollapse";
             this.cmGwRootCollapse.Size = new System.Drawing.Size(196, 22);
             this.cmGwRootCollapse.Text = "cmGwRootCollapse";
-            this.cmGwRootCollapse.Click += new System.EventHandler(this.cmGwGwRootCollapse_Click);
+            this.cmGwRootCollapse.Click += new System.EventHandler(this.cmGwRootCollapse_Click);
             // 
             // contextMenuGwObject
             // 

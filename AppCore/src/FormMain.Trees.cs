@@ -309,7 +309,7 @@ namespace AppCore
             treeViewKNXGateway.Nodes[0].Expand();
         }
 
-        private void cmGwGwRootCollapse_Click(object sender, EventArgs e)
+        private void cmGwRootCollapse_Click(object sender, EventArgs e)
         {
             treeViewKNXGateway.Nodes[0].Collapse();
         }
