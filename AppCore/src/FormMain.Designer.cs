@@ -138,7 +138,7 @@ namespace AppCore
             this.openFileDialogProject = new System.Windows.Forms.OpenFileDialog();
             this.saveFileDialogProject = new System.Windows.Forms.SaveFileDialog();
             this.processDoc = new System.Diagnostics.Process();
-            this.openFileDialogCVSImport = new System.Windows.Forms.OpenFileDialog();
+            this.openFileDialogCSVImport = new System.Windows.Forms.OpenFileDialog();
             this.timerProgressClose = new System.Windows.Forms.Timer(this.components);
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.splitContainer2 = new System.Windows.Forms.SplitContainer();
@@ -1790,7 +1790,7 @@ namespace AppCore
             this.cmGARootImportCSV.Name = "cmGARootImportCSV";
             this.cmGARootImportCSV.Size = new System.Drawing.Size(194, 22);
             this.cmGARootImportCSV.Text = "cmGARootImportETS3";
-            this.cmGARootImportCSV.Click += new System.EventHandler(this.cmGARootImportCVS_Click);
+            this.cmGARootImportCSV.Click += new System.EventHandler(this.cmGARootImportCSV_Click);
             // 
             // cmGARootImportXML
             // 

@@ -48,10 +48,10 @@ namespace AppCore
 
         private void menuImportEts3GAs_Click(object sender, EventArgs e)
         {
-            ImportGrpAddrs(openFileDialogCVSImport, ProfileConst.ETS3_IMPORT, m_AppTexte.sImportCSVGrpAddrs, m_AppTexte.sDefaultETS3Import, "FilterETS3", "csv", EtsGrpAddrFile.ImportETS3);
+            ImportGrpAddrs(openFileDialogCSVImport, ProfileConst.ETS3_IMPORT, m_AppTexte.sImportCSVGrpAddrs, m_AppTexte.sDefaultETS3Import, "FilterETS3", "csv", EtsGrpAddrFile.ImportETS3);
         }
 
-        private void cmGARootImportCVS_Click(object sender, EventArgs e)
+        private void cmGARootImportCSV_Click(object sender, EventArgs e)
         {
             menuImportEts3GAs_Click(sender, e);
         }

@@ -143,7 +143,7 @@ namespace AppCore
         private System.Windows.Forms.OpenFileDialog openFileDialogProject;
         private System.Windows.Forms.SaveFileDialog saveFileDialogProject;
         private System.Diagnostics.Process processDoc;
-        private System.Windows.Forms.OpenFileDialog openFileDialogCVSImport;
+        private System.Windows.Forms.OpenFileDialog openFileDialogCSVImport;
         private System.Windows.Forms.Timer timerProgressClose;
         private System.Windows.Forms.SplitContainer splitContainer1;
         private System.Windows.Forms.SplitContainer splitContainer2;
