@@ -702,7 +702,7 @@ namespace AppCore
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "FormGatewaySetupEMail";
-			this.Load += new System.EventHandler(this.FormSetupPcRS232_Load);
+			this.Load += new System.EventHandler(this.FormSetupGatewayEMail_Load);
 			this.tabControlEMail.ResumeLayout(false);
 			this.tabEMail1.ResumeLayout(false);
 			this.tabEMail1.PerformLayout();

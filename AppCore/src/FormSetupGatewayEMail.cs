@@ -54,7 +54,7 @@ namespace AppCore
         /// Wired to this form's Load event in the designer file. Translate runs first because it
         /// sets the help file name and the error caption.
         /// </summary>
-        private void FormSetupPcRS232_Load(object sender, EventArgs e)
+        private void FormSetupGatewayEMail_Load(object sender, EventArgs e)
         {
             Translate();
             Fill();
