@@ -289,7 +289,7 @@ namespace AppCore
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "FormSetupGatewayEthernet";
-            this.Load += new System.EventHandler(this.FormSetupPcRS232_Load);
+            this.Load += new System.EventHandler(this.FormSetupGatewayEthernet_Load);
             this.groupBoxAutomatic.ResumeLayout(false);
             this.groupBoxAutomatic.PerformLayout();
             this.groupBoxIPAddrs.ResumeLayout(false);

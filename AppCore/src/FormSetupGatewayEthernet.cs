@@ -43,7 +43,7 @@ namespace AppCore
             checkBoxAutoIP.Checked = true;
         }
 
-        private void FormSetupPcRS232_Load(object sender, EventArgs e)
+        private void FormSetupGatewayEthernet_Load(object sender, EventArgs e)
         {
             Translate();
             FillData();
