@@ -87,8 +87,7 @@ namespace AppCore
         {
             int Port = Convert.ToInt32(numericUpDownIPPort.Value);
             // Four hex digits, zero-padded, for example 10001 gives "0x2711".
-            string iPortHex = String.Format("0x{0:X4}", Port);
-            labelIPPortHex.Text = iPortHex;
+            labelIPPortHex.Text = String.Format("0x{0:X4}", Port);
         }
 
         #region Ereignisroutinen
@@ -97,8 +96,7 @@ namespace AppCore
         {
             using (FormSearchGateways Dlg = new FormSearchGateways(this, m_Language, m_MngrXPortData))
             {
-                DialogResult Result = Dlg.ShowDialog();
-                if (Result == System.Windows.Forms.DialogResult.OK)
+                if (Dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     XPortData xPortData = Dlg.SelectedXPort; 
                     // Mask and gateway are not filled from the search result. The address goes through
