@@ -137,22 +137,19 @@ namespace AppCore
 
         private void numericUpDownArea_ValueChanged(object sender, EventArgs e)
         {
-            int intTemp = Convert.ToInt32(numericUpDownArea.Value);
-            GwBaseDefines.KNXPhysAddr.SetArea(m_physAddr, intTemp);
+            GwBaseDefines.KNXPhysAddr.SetArea(m_physAddr, Convert.ToInt32(numericUpDownArea.Value));
             m_Setup.PhysAddr = (ushort)(m_physAddr.PhysAddr);
         }
 
         private void numericUpDownLine_ValueChanged(object sender, EventArgs e)
         {
-            int intTemp = Convert.ToInt32(numericUpDownLine.Value);
-            GwBaseDefines.KNXPhysAddr.SetLine(m_physAddr, intTemp);
+            GwBaseDefines.KNXPhysAddr.SetLine(m_physAddr, Convert.ToInt32(numericUpDownLine.Value));
             m_Setup.PhysAddr = (ushort)(m_physAddr.PhysAddr);
         }
 
         private void numericUpDownDevice_ValueChanged(object sender, EventArgs e)
         {
-            int intTemp = Convert.ToInt32(numericUpDownDevice.Value);
-            GwBaseDefines.KNXPhysAddr.SetDevice(m_physAddr, intTemp);
+            GwBaseDefines.KNXPhysAddr.SetDevice(m_physAddr, Convert.ToInt32(numericUpDownDevice.Value));
             m_Setup.PhysAddr = (ushort)(m_physAddr.PhysAddr);
         }
 
