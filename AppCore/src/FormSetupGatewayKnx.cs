@@ -65,9 +65,9 @@ namespace AppCore
             // Passes every control field to the language object, so this only works after
             // InitializeComponent has created the controls.
             System.Reflection.FieldInfo[] fi = this.GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance);
-            foreach (System.Reflection.FieldInfo var in fi)
+            foreach (System.Reflection.FieldInfo field in fi)
             {
-                m_Language.TranslateObject(this, var.GetValue(this));
+                m_Language.TranslateObject(this, field.GetValue(this));
             }
 
             m_TextLimitNon = m_Language.TranslateText(this.Name, "TextLimitNon");
