@@ -68,9 +68,9 @@ namespace AppCore
             // All designer controls are private instance fields, so reflection over non-public
             // fields reaches every one of them without listing them by hand. The m_ fields are
             // passed to TranslateObject too.
-            FieldInfo[] Components = this.GetType().GetFields(BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic);
+            FieldInfo[] FieldInfos = this.GetType().GetFields(BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic);
 
-            foreach (FieldInfo info in Components)
+            foreach (FieldInfo info in FieldInfos)
             {
                 m_Language.TranslateObject(this, info.GetValue(this));
             }
