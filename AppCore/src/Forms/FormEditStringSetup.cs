@@ -300,11 +300,11 @@ namespace AppCore.Forms
             {
                 // Holds the parsed byte. It is stored only when the text is valid, so m_Result
                 // keeps the last valid end character.
-                byte dummy=0;
-                buttonOk.Enabled = CheckChar(textBoxRxEnd1, ref dummy);
+                byte value=0;
+                buttonOk.Enabled = CheckChar(textBoxRxEnd1, ref value);
                 if (buttonOk.Enabled)
                 {
-                    m_Result.setRxStrEnd(0, dummy);
+                    m_Result.setRxStrEnd(0, value);
                 }
             }
         }
@@ -313,11 +313,11 @@ namespace AppCore.Forms
         {
             if (m_ChangesEnabled)
             {
-                byte dummy=0;
-                buttonOk.Enabled = CheckChar(textBoxRxEnd2, ref dummy);
+                byte value=0;
+                buttonOk.Enabled = CheckChar(textBoxRxEnd2, ref value);
                 if (buttonOk.Enabled)
                 {
-                    m_Result.setRxStrEnd(1, dummy);
+                    m_Result.setRxStrEnd(1, value);
                 }
             }
         }
@@ -326,11 +326,11 @@ namespace AppCore.Forms
         {
             if (m_ChangesEnabled)
             {
-                byte dummy = 0;
-                buttonOk.Enabled = CheckChar(textBoxTxEnd1, ref dummy);
+                byte value = 0;
+                buttonOk.Enabled = CheckChar(textBoxTxEnd1, ref value);
                 if (buttonOk.Enabled)
                 {
-                    m_Result.setTxStrEnd(0,dummy);
+                    m_Result.setTxStrEnd(0,value);
                 }
             }
         }
@@ -339,11 +339,11 @@ namespace AppCore.Forms
         {
             if (m_ChangesEnabled)
             {
-                byte dummy=0;
-                buttonOk.Enabled = CheckChar(textBoxTxEnd2, ref dummy);
+                byte value=0;
+                buttonOk.Enabled = CheckChar(textBoxTxEnd2, ref value);
                 if (buttonOk.Enabled)
                 {
-                    m_Result.setTxStrEnd(1,dummy);
+                    m_Result.setTxStrEnd(1,value);
                 }
             }
         }
