@@ -44,7 +44,7 @@ namespace AppCore.ETS
     /// Rx/Tx strings and ReadOnRestart); a number the project lacks is logged and skipped. Another
     /// major version, an address in no range or an object with two DPTs refuse the data.
     /// </summary>
-    public class ETSSynchronization : ETSSynchronizationExtentions
+    public class ETSSynchronization : ETSSynchronizationExtensions
     {
         private Guid m_Client = Guid.Empty;
         private bool m_Ended;

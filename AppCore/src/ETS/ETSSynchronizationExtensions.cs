@@ -79,7 +79,7 @@ namespace AppCore.ETS
   /// Holds the project, server handles and the last message, exception and debug text, and raises
   /// events so the main thread can read those properties.
   /// </summary>
-  public class ETSSynchronizationExtentions : ETSSynchronizationDefines
+  public class ETSSynchronizationExtensions : ETSSynchronizationDefines
     {
 
     internal byte[] m_UniqueID;

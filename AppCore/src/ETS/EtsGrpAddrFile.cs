@@ -291,7 +291,7 @@ namespace AppCore.ETS
             KNXGrpNotification notification = _Project.Notification;
             ReadXmlRanges(doc.DocumentElement, ranges, GrpAddrs, ref notification, _Path);
             MngrKNXGrpAddrs mngr = new MngrKNXGrpAddrs();
-            ETSSynchronizationExtentions.AddGroupRangeToGateway(mngr, ranges);
+            ETSSynchronizationExtensions.AddGroupRangeToGateway(mngr, ranges);
             return Apply(_Project, mngr, GrpAddrs, notification, _Path);
         }
 
@@ -323,7 +323,7 @@ namespace AppCore.ETS
         public static void ExportETS4(GatewayProject _Project, string _Path)
         {
             List<LKRange> ranges = new List<LKRange>();
-            ETSSynchronizationExtentions.AddGroupRangeToETS(ref ranges, _Project.MngrGrpAddrs.Ranges);
+            ETSSynchronizationExtensions.AddGroupRangeToETS(ref ranges, _Project.MngrGrpAddrs.Ranges);
             XmlWriterSettings settings = new XmlWriterSettings();
             settings.Indent = true;
             using (XmlWriter writer = XmlWriter.Create(_Path, settings))
