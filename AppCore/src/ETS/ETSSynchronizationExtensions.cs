@@ -103,7 +103,7 @@ namespace AppCore.ETS
     public event EventHandler<EventArgs> EventAbort;
 
     public event EventHandler<EventArgs> EventDebugMsg;
-    public event EventHandler<EventArgs> EventNotifocation;
+    public event EventHandler<EventArgs> EventNotification;
     public event EventHandler<LogEvent> LogMsg;
 
     internal UdpServerImpl m_UdpServerImpl;
@@ -215,9 +215,9 @@ namespace AppCore.ETS
 
     internal void fireNotification()
       {
-      if (EventNotifocation == null)
+      if (EventNotification == null)
         return;
-      EventNotifocation(this, new EventArgs());
+      EventNotification(this, new EventArgs());
       }
 
     #endregion
