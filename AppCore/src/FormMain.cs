@@ -269,7 +269,7 @@ namespace AppCore
             m_Log = new Log();
 
             m_LastProjects = new LastProjects(m_Profile.GetInt(ProfileConst.LAST_PROJECTS, ProfileConst.MAX_LAST_PROJECTS, constMaxLastProjects), menuLastProjects);
-            m_LastProjects.LastProjecEvent += new EventHandler<LastProjectArgs>(LastProjects_LastProjecEvent);
+            m_LastProjects.LastProjectEvent += new EventHandler<LastProjectArgs>(LastProjects_LastProjectEvent);
             LoadPcSetup();
             InitGateway();
 
@@ -549,7 +549,7 @@ namespace AppCore
             m_LastProjects.Save();
         }
 
-        private void LastProjects_LastProjecEvent(object sender, LastProjectArgs e)
+        private void LastProjects_LastProjectEvent(object sender, LastProjectArgs e)
         {
             if (AskSaveModified()) OpenProject(e.LastProject);
         }

@@ -50,18 +50,18 @@ namespace AppCore
         /// 
         ///  Hier kann ein Event erzeugt werden.
         /// </summary>
-        public event EventHandler<LastProjectArgs> LastProjecEvent;
+        public event EventHandler<LastProjectArgs> LastProjectEvent;
 
         /// <summary>
         /// 
         ///   Erzeuge das Event mit dem Projekt.
         /// </summary>
-        private void ggfLastProjecEvent(string _Path)
+        private void ggfLastProjectEvent(string _Path)
         {
             // With no subscriber, a chosen entry has no effect.
-            if (LastProjecEvent != null)
+            if (LastProjectEvent != null)
             {
-                LastProjecEvent(this, new LastProjectArgs(_Path));
+                LastProjectEvent(this, new LastProjectArgs(_Path));
             }
         }
 
@@ -219,7 +219,7 @@ namespace AppCore
                 if (nNr < 0) return;
                 if (nNr >= m_liProjects.Count) return;
                 sPath = m_liProjects[nNr].Pfad;
-                ggfLastProjecEvent(sPath);
+                ggfLastProjectEvent(sPath);
             }
             catch
             {
