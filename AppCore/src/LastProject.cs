@@ -184,13 +184,13 @@ namespace AppCore
             {
                 // The text is "position. TextProjekt: file name", e.g. "2. Project: Hall".
                 // itemNeu_Click reads the position back from it.
-                string sTest = string.Format("{0}. {1}: {2}",
+                string sText = string.Format("{0}. {1}: {2}",
                                             i + 1, m_TextProjekt, System.IO.Path.GetFileNameWithoutExtension(item.Pfad));
                 ToolStripMenuItem itemNeu = new ToolStripMenuItem();
                 // Item names are the parent name plus the 0-based index, so they are unique within
                 // one build.
                 itemNeu.Name = this.m_ParentMenuItem.Name + i.ToString();
-                itemNeu.Text = sTest;
+                itemNeu.Text = sText;
                 itemNeu.Click += new EventHandler(itemNeu_Click);
                 m_ParentMenuItem.DropDownItems.Add(itemNeu);
                 i = i + 1;
