@@ -44,7 +44,7 @@ namespace AppCore
 
     public ProfileInfo(string _sCompanyName,
                        string _sProductName,
-                       string _sAppExetName,
+                       string _sAppExeName,
                        bool  _IsWriteDirect)
     {
       m_IsWriteDirect=_IsWriteDirect;
@@ -58,7 +58,7 @@ namespace AppCore
       m_sProductName=_sProductName;
       if (string.IsNullOrEmpty(m_sProductName)) m_sProductName="AppCore";
 
-      m_sAppExeName=_sAppExetName;
+      m_sAppExeName=_sAppExeName;
       if (string.IsNullOrEmpty(m_sAppExeName)) m_sAppExeName="AppCore.exe";
       
       m_RootFolder=Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
