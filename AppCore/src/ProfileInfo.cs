@@ -373,8 +373,8 @@ namespace AppCore
 
     public bool SetBool(string _sMajor,string _sMinor,bool _fValue)
     {
-      int sValue=Convert.ToInt32(_fValue);
-      return(SetInt(_sMajor,_sMinor,sValue));
+      int nValue=Convert.ToInt32(_fValue);
+      return(SetInt(_sMajor,_sMinor,nValue));
     }
     #endregion
 
