@@ -169,7 +169,7 @@ namespace AppCore.Gateway
         /// Bubble sort that repeats full passes until one makes no swap. Equal keys never swap, so
         /// their relative order is kept. Modified fires only if at least one swap happened.
         /// </summary>
-        public void SortByObjectNumber(bool _LowToHeight)
+        public void SortByObjectNumber(bool _LowToHigh)
         {
             // Zero or one object is already sorted, and no Modified event is raised.
             if (GatewayObjects.Count < 2) return;
@@ -182,7 +182,7 @@ namespace AppCore.Gateway
                 for (int idx = 1; idx < GatewayObjects.Count; idx++)
                 {
                     bSwap = false;
-                    if (_LowToHeight)
+                    if (_LowToHigh)
                     {
                         if (GatewayObjects[idx - 1].KnxObjNumber > GatewayObjects[idx].KnxObjNumber) bSwap = true;
                     }
@@ -205,7 +205,7 @@ namespace AppCore.Gateway
         /// <summary>
         /// Same bubble sort as SortByObjectNumber, comparing DPT values.
         /// </summary>
-        public void SortByDPT(bool _LowToHeight)
+        public void SortByDPT(bool _LowToHigh)
         {
             if (GatewayObjects.Count < 2) return;
             bool Changed = false;
@@ -217,7 +217,7 @@ namespace AppCore.Gateway
                 for (int idx = 1; idx < GatewayObjects.Count; idx++)
                 {
                     bSwap = false;
-                    if (_LowToHeight)
+                    if (_LowToHigh)
                     {
                         if (GatewayObjects[idx - 1].DPT > GatewayObjects[idx].DPT) bSwap = true;
                     }
@@ -241,7 +241,7 @@ namespace AppCore.Gateway
         /// Same bubble sort, by string.CompareTo, which is culture-sensitive; a null Name on the
         /// left-hand object throws.
         /// </summary>
-        public void SortByName(bool _LowToHeight)
+        public void SortByName(bool _LowToHigh)
         {
             if (GatewayObjects.Count < 2) return;
             bool Changed = false;
@@ -253,7 +253,7 @@ namespace AppCore.Gateway
                 for (int idx = 1; idx < GatewayObjects.Count; idx++)
                 {
                     bSwap = false;
-                    if (_LowToHeight)
+                    if (_LowToHigh)
                     {
                         if (GatewayObjects[idx - 1].Name.CompareTo(GatewayObjects[idx].Name) > 0) bSwap = true;
                     }
