@@ -467,20 +467,19 @@ namespace AppCore.Driver
               {
               if (_sText.Length != 8)
                 return false;
-              // In US text the first field is the month, so the variable names here hold swapped
-              // meanings.
-              byte _iDay = Convert.ToByte(_sText.Substring(0, 2));
-              if (_iDay < 1 || _iDay > 12)
+              // In US text the first field is the month.
+              byte _iMonth = Convert.ToByte(_sText.Substring(0, 2));
+              if (_iMonth < 1 || _iMonth > 12)
                 return false;
-              byte _iMonth = Convert.ToByte(_sText.Substring(3, 2));
-              if (_iMonth < 1 || _iMonth > 31)
+              byte _iDay = Convert.ToByte(_sText.Substring(3, 2));
+              if (_iDay < 1 || _iDay > 31)
                 return false;
               byte _iYear = Convert.ToByte(_sText.Substring(6, 2));
               if (_iYear > 99)
                 return false;
               _Data = new byte[3];
-              _Data[0] = _iMonth;
-              _Data[1] = _iDay;
+              _Data[0] = _iDay;
+              _Data[1] = _iMonth;
               _Data[2] = _iYear;
               return true;
               }
@@ -517,18 +516,18 @@ namespace AppCore.Driver
               {
               if (_sText.Length != 10)
                 return false;
-              byte _iDay = Convert.ToByte(_sText.Substring(0, 2));
-              if (_iDay < 1 || _iDay > 12)
+              byte _iMonth = Convert.ToByte(_sText.Substring(0, 2));
+              if (_iMonth < 1 || _iMonth > 12)
                 return false;
-              byte _iMonth = Convert.ToByte(_sText.Substring(3, 2));
-              if (_iMonth < 1 || _iMonth > 31)
+              byte _iDay = Convert.ToByte(_sText.Substring(3, 2));
+              if (_iDay < 1 || _iDay > 31)
                 return false;
               byte _iYear = Convert.ToByte(_sText.Substring(8, 2));
               if (_iYear > 99)
                 return false;
               _Data = new byte[3];
-              _Data[0] = _iMonth;
-              _Data[1] = _iDay;
+              _Data[0] = _iDay;
+              _Data[1] = _iMonth;
               _Data[2] = _iYear;
               return true;
               }
