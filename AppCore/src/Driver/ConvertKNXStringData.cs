@@ -404,17 +404,17 @@ namespace AppCore.Driver
               // Expects a fixed "hh:mm:ss" layout; characters 2 and 5 are skipped, not checked.
               if (_sText.Length != 8)
                 return false;
-              byte _iWday = Convert.ToByte(_sText.Substring(0, 2));
-              byte _iHour = Convert.ToByte(_sText.Substring(3, 2));
-              byte _iMin = Convert.ToByte(_sText.Substring(6, 2));
+              byte _iHour = Convert.ToByte(_sText.Substring(0, 2));
+              byte _iMin = Convert.ToByte(_sText.Substring(3, 2));
+              byte _iSec = Convert.ToByte(_sText.Substring(6, 2));
 
-              if (_iWday > 12)
+              if (_iHour > 12)
                 return false;
 
               _Data = new byte[3];
-              _Data[0] = (byte)((_iWday) & 0x0000007f);
-              _Data[1] = (byte)((_iHour) & 0x0000003f);
-              _Data[2] = (byte)((_iMin) & 0x0000003f);
+              _Data[0] = (byte)((_iHour) & 0x0000007f);
+              _Data[1] = (byte)((_iMin) & 0x0000003f);
+              _Data[2] = (byte)((_iSec) & 0x0000003f);
               return true;
               }
             catch { }
