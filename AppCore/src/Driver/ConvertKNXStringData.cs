@@ -593,13 +593,13 @@ namespace AppCore.Driver
           case GwBaseDefines.KNX_DPT_Typ.DPT_STRING:
             try
               {
-              byte[] ch_Server = Encoding.ASCII.GetBytes(_sText);
+              byte[] _Ascii = Encoding.ASCII.GetBytes(_sText);
               // Longer ASCII text than 14 bytes is rejected; characters outside ASCII are encoded
               // as '?'.
-              if (ch_Server.Length > 14)
+              if (_Ascii.Length > 14)
                 return false;
 
-              _Data = ch_Server;
+              _Data = _Ascii;
               return true;
               }
             catch { }
