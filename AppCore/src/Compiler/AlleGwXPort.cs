@@ -103,13 +103,13 @@ namespace AppCore.Compiler {
 			writer.WriteEndElement();
 		}
 
-		private void BuildSetupImportCtrl(XmlTextWriter writer, bool flag) {
+		private void BuildSetupImportCtrl(XmlTextWriter writer, bool _Reboot) {
 			string sValue = String.Empty;
 
 			writer.WriteStartElement(constName_ConfigGroup);
 			writer.WriteAttributeString(constName_Name, constValue_ImportCtrl);
 
-			sValue = (flag == true) ? constValue_Enabled : constValue_Disabled;
+			sValue = (_Reboot == true) ? constValue_Enabled : constValue_Disabled;
 			BuildSetupConfigItem(writer, constName_Reboot, sValue);
 
 			writer.WriteEndElement();
