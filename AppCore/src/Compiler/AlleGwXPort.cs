@@ -104,12 +104,10 @@ namespace AppCore.Compiler {
 		}
 
 		private void BuildSetupImportCtrl(XmlTextWriter writer, bool _Reboot) {
-			string sValue = String.Empty;
-
 			writer.WriteStartElement(constName_ConfigGroup);
 			writer.WriteAttributeString(constName_Name, constValue_ImportCtrl);
 
-			sValue = (_Reboot == true) ? constValue_Enabled : constValue_Disabled;
+			string sValue = (_Reboot == true) ? constValue_Enabled : constValue_Disabled;
 			BuildSetupConfigItem(writer, constName_Reboot, sValue);
 
 			writer.WriteEndElement();
@@ -177,13 +175,11 @@ namespace AppCore.Compiler {
 		private void BuildSetupTunnel(
 			XmlTextWriter writer,
 			GatewayIPSetup _IPSetup) {
-			string sValue = String.Empty;
-
 			writer.WriteStartElement(constName_ConfigGroup);
 			writer.WriteAttributeString(constName_Name, constValue_TunnelAccept);
 			writer.WriteAttributeString(constName_Instance, constValue_1);
 
-			sValue = string.Format("{0}", _IPSetup.Port);
+			string sValue = string.Format("{0}", _IPSetup.Port);
 			BuildSetupConfigItem(writer, "local port", sValue);
 
 			writer.WriteEndElement();
@@ -205,9 +201,8 @@ namespace AppCore.Compiler {
 			sDocType += "<!ATTLIST configitem instance CDATA #IMPLIED>   ";
 			sDocType += "<!ATTLIST value name CDATA #IMPLIED>";
 
-			XmlTextWriter writer = null;
 			// Overwrites the setup file; the DTD is inlined as an internal subset.
-			writer = new XmlTextWriter(sPath, Encoding.UTF8);
+			XmlTextWriter writer = new XmlTextWriter(sPath, Encoding.UTF8);
 			writer.Formatting = Formatting.Indented;
 
 			writer.WriteStartDocument(true);
