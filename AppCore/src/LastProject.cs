@@ -206,7 +206,6 @@ namespace AppCore
             // ToolStripMenuItem, is swallowed, so a click simply raises no event.
             try
             {
-                string sPath = string.Empty;
                 ToolStripMenuItem tempMenuItem = sender as ToolStripMenuItem;
                 string[] sTeile = tempMenuItem.Text.Split('.');
                 if (sTeile.Length < 1) return;
@@ -218,7 +217,7 @@ namespace AppCore
                 // AddProject or Load.
                 if (nNr < 0) return;
                 if (nNr >= m_liProjects.Count) return;
-                sPath = m_liProjects[nNr].Pfad;
+                string sPath = m_liProjects[nNr].Pfad;
                 ggfLastProjectEvent(sPath);
             }
             catch

@@ -64,8 +64,7 @@ namespace AppCore.Compiler {
 		}
 
 		public byte Data(int idx) {
-			byte result = m_Memory[idx];
-			return result;
+			return m_Memory[idx];
 		}
 
 		public void AddByte(byte _Value) {

@@ -210,8 +210,7 @@ namespace AppCore.Gateway
         }
         private byte GetByte(ref int _idxSrc)
         {
-            byte data = m_BinBuffer[_idxSrc++];
-            return data;
+            return m_BinBuffer[_idxSrc++];
         }
         /// <summary>
         /// Big-endian: the bytes 0x12 0x34 give 0x1234. Auswertung checks the frame length first
@@ -394,8 +393,7 @@ namespace AppCore.Gateway
             ggfLogDebugAddData(_Data, _cbData);
             for (int i = 0; i < _cbData; i++)
             {
-                byte Byte = _Data[i];
-                Add(Byte);
+                Add(_Data[i]);
             }
         }
     }

@@ -109,8 +109,7 @@ namespace AppCore.Gateway
         /// </summary>
         public GwKNXObject Add(GatewayProtocolType _ProtocolType)
         {
-            GwKNXObject NewObj;
-            NewObj = new GwKNXObject();
+            GwKNXObject NewObj = new GwKNXObject();
             NewObj.GATypeChanged += new EventHandler<KNXObjectTypeEvent>(Obj_GATypeChanged);
             NewObj.DataModified += new EventHandler<EventArgs>(Obj_DataModified);
             NewObj.LogMsg += new EventHandler<LogEvent>(Obj_LogMsg);
