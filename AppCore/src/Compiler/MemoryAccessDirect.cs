@@ -145,10 +145,10 @@ namespace AppCore.Compiler {
 			int iTmpLength = _Length - 1;
 			// At most _Length-1 characters, so at least one zero terminator always follows; "abc"
 			// with length 5 gives 61 62 63 00 00.
-			int uSourceLength = result.Length < iTmpLength ? result.Length : iTmpLength;
+			int iSourceLength = result.Length < iTmpLength ? result.Length : iTmpLength;
 			int i = 0;
 
-			for (i = 0; i < uSourceLength; i++) {
+			for (i = 0; i < iSourceLength; i++) {
 				AddByte(result[i]);
 			}
 
