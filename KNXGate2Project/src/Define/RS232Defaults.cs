@@ -48,8 +48,8 @@ namespace KNXGate2Project.Define
 
         public static bool IsDataBits(int _DataBits)
         {
-            int[] Rate = RS232Defaults.listDataBits;
-            foreach (int i in Rate)
+            int[] Bits = RS232Defaults.listDataBits;
+            foreach (int i in Bits)
             {
                 if (i == _DataBits)
                     return (true);

@@ -35,8 +35,8 @@ namespace KNXGate2Project.Define
 
         public static bool IsDataBits(int _DataBits)
         {
-            int[] Rate = RS485Defaults.listDataBits;
-            foreach (int i in Rate)
+            int[] Bits = RS485Defaults.listDataBits;
+            foreach (int i in Bits)
             {
                 if (i == _DataBits)
                     return (true);
