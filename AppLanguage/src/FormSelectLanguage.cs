@@ -23,7 +23,7 @@ namespace AppLanguage
 		/// stays null until the Load event has run, and Hashtable order is unspecified, so the list
 		/// order can vary.
 		/// </summary>
-		private Hashtable m_Hashtable;
+		private Hashtable m_Languages;
 		private Language m_Language;
 		private Icon m_Icon;
 
@@ -123,7 +123,7 @@ namespace AppLanguage
 			this.Text = m_Language.TranslateText(this.Name, "Caption");
 
 			// Every non-public field is handed to TranslateObject, including components and
-			// m_Hashtable, which are still null at this point.
+			// m_Languages, which are still null at this point.
 			FieldInfo[] fis = this.GetType().GetFields(BindingFlags.NonPublic |BindingFlags.Static | BindingFlags.Instance);
 			foreach(FieldInfo fi in fis)
 			{
@@ -138,9 +138,9 @@ namespace AppLanguage
 			// Controls are translated before the list is filled.
 			Translate();
 
-			m_Hashtable = m_Language.Languages();
+			m_Languages = m_Language.Languages();
 
-			IDictionaryEnumerator iDictEnum = m_Hashtable.GetEnumerator();
+			IDictionaryEnumerator iDictEnum = m_Languages.GetEnumerator();
 
 			while(iDictEnum.MoveNext() == true)
 			{
@@ -154,7 +154,7 @@ namespace AppLanguage
 
 		private void buttonOk_Click(object sender, System.EventArgs e)
 		{
-			IDictionaryEnumerator iDictEnum = m_Hashtable.GetEnumerator();
+			IDictionaryEnumerator iDictEnum = m_Languages.GetEnumerator();
 
 			while(iDictEnum.MoveNext() == true)
 			{
