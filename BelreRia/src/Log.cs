@@ -150,8 +150,7 @@ namespace BelreRia
       try
       {
         // We should now start the log....
-        string sInfo = String.Empty;
-        sInfo = "Application.Path = '" + Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "'";
+        string sInfo = "Application.Path = '" + Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "'";
         // Header lines go through writeLogLine directly, so they are written whatever the level,
         // marked "o".
         writeLogLine( LogLevel.Off, sInfo );
