@@ -87,12 +87,10 @@ namespace BelreRia
     //------------------------------------------------
     private string BuildFilePath()
     {
-      string sFilePath = String.Empty + Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-      char ch = Path.DirectorySeparatorChar;
-      sFilePath += ch.ToString();
+      string sFilePath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+      sFilePath += Path.DirectorySeparatorChar;
       sFilePath += System.Windows.Forms.Application.CompanyName;
-      ch = Path.DirectorySeparatorChar;
-      sFilePath += ch.ToString();
+      sFilePath += Path.DirectorySeparatorChar;
       sFilePath += System.Windows.Forms.Application.ProductName;
       sFilePath += ".log";
       return sFilePath;
