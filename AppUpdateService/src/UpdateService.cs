@@ -67,14 +67,12 @@ namespace AppUpdateService
 
 		private string BuildBaseString()
 		{
-			string baseString = m_Protocol + "://" + m_Server + "/" + m_Path + "/";
-			return baseString;
+			return m_Protocol + "://" + m_Server + "/" + m_Path + "/";
 		}
 
 		private string BuildProxyString(string _Protocol, string _Proxy, string _Port)
 		{
-			string proxyString = _Protocol + "://" + _Proxy + ":" + _Port;
-			return proxyString;
+			return _Protocol + "://" + _Proxy + ":" + _Port;
 		}
 
 		private void ggfResult(string _Message)
