@@ -40,7 +40,7 @@ namespace XPortPro.Driver.Driver
             m_Config = new AppSettingsReader();
 
             // The value is stored and exposed by TransmitTimeout, but no shown request uses it.
-            m_nFtpTransmitTimeout  = ConfigAsInt32("FtpTransmitTimeout", 1000);
+            m_nFtpTransmitTimeout  = ConfigAsInt32("FtpTransmitTimeout", constFtpTransmitTimeout);
             m_defaultDefaultUser = ConfigAsString("XPortProUser", constDefaultUser);
             m_defaultDefaultPwrd = ConfigAsString("XPortProPassword", constDefaultPwrd);
        }
