@@ -173,7 +173,7 @@ namespace XPortPro.Driver {
     public bool IsValidDHCP { get { return this.m_IsValidDHCP; } set { this.m_IsValidDHCP = value; } }
 
     public bool IsValidVersion { get { return this.m_IsValidVersion; } set { this.m_IsValidVersion = value; } }
-    public bool IsValisProduct { get { return this.m_IsValidProduct; } set { this.m_IsValidProduct = value; } }
+    public bool IsValidProduct { get { return this.m_IsValidProduct; } set { this.m_IsValidProduct = value; } }
 
     public XPortData () {
 
@@ -225,7 +225,7 @@ namespace XPortPro.Driver {
         copy.Version = this.Version;
       if (this.IsValidIPGateway)
         copy.IPGateway = this.IPGateway;
-      if (this.IsValisProduct)
+      if (this.IsValidProduct)
         copy.Product = this.Product;
   
       return copy;
