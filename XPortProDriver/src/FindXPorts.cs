@@ -59,16 +59,16 @@ namespace XPortPro.Driver {
     }
 
     private void LogDebug (string _sSrc, EndPoint _ep, byte[] _Buffer, int _cbData) {
-      string sDbeug = "FindXPorts::" + _sSrc + ":";
+      string sDebug = "FindXPorts::" + _sSrc + ":";
 
       IPEndPoint epIPEndPoint = _ep as IPEndPoint;
       if (null != epIPEndPoint)
-        sDbeug += " [" + epIPEndPoint.Address.ToString() + ":" + epIPEndPoint.Port.ToString() + "]";
+        sDebug += " [" + epIPEndPoint.Address.ToString() + ":" + epIPEndPoint.Port.ToString() + "]";
 
       for (int nPos = 0; nPos < _cbData; nPos++)
-        sDbeug += string.Format(" {0:X2}", _Buffer[nPos]);
+        sDebug += string.Format(" {0:X2}", _Buffer[nPos]);
 
-      this.ggfLog(sDbeug);
+      this.ggfLog(sDebug);
     }
 
     /// <summary>
