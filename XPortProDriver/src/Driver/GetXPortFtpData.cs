@@ -114,28 +114,28 @@ namespace XPortPro.Driver.Driver
                 if (S.Length != 4) 
                     throw new Exception("Items.Length != 4");
 
-                String sDesIp   = S[0];
-                String sDesPath = S[1];
-                String sSrcPath = S[2];
+                String sSrcIp   = S[0];
+                String sSrcPath = S[1];
+                String sDesPath = S[2];
                 Boolean isUTF8  = Convert.ToBoolean(S[3]);
 
                 // Any older file at the local path is removed first, so a failed download never
                 // leaves it behind.
-                if (File.Exists(sSrcPath))
+                if (File.Exists(sDesPath))
                 {
-                    File.Delete(sSrcPath);
+                    File.Delete(sDesPath);
                 }
 
                 using (WebClient W = new WebClient())
                 {
                     NetworkCredential Cre = new NetworkCredential(m_defaultDefaultUser, m_defaultDefaultPwrd);
 
-                    Uri Des = new Uri(string.Format("ftp://{0}{1}",
-                                        sDesIp, sDesPath));
+                    Uri Src = new Uri(string.Format("ftp://{0}{1}",
+                                        sSrcIp, sSrcPath));
 
                     W.Credentials = Cre;
 
-                    W.DownloadFile(Des.ToString(), sSrcPath);
+                    W.DownloadFile(Src.ToString(), sDesPath);
                 }
 
                 ggfOk();
