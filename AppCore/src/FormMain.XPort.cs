@@ -6,7 +6,6 @@ using GwBaseDefines;
 using AppCore.Compiler;
 using AppCore.Project;
 using XPortPro.Driver;
-using XPortPro.Driver.Driver;
 
 namespace AppCore
 {

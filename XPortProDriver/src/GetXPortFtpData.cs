@@ -4,7 +4,7 @@ using System.IO;
 using System.Net;
 using System.Threading;
 
-namespace XPortPro.Driver.Driver
+namespace XPortPro.Driver
 {
     /// <summary>
     /// Copies one file from the device over FTP on its own thread. The result is reported through
