@@ -154,8 +154,7 @@ namespace XPortPro.Driver {
       byte[] byRecvBuffer = new byte[ushort.MaxValue];
 
       try {
-        EndPoint txEndPoint = _txIPEndPoint;
-        this.LogDebug("Tx", txEndPoint, bySendBuffer, bySendBuffer.Length);
+        this.LogDebug("Tx", _txIPEndPoint, bySendBuffer, bySendBuffer.Length);
 
         sckXPortProSearch = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
         sckXPortProSearch.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, true);
