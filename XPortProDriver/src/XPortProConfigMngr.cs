@@ -303,7 +303,7 @@ namespace XPortPro.Driver
                         throw new Exception(String.Format("File '{0}' not read!", m_sSrcPath));
                 }
 
-                string S = string.Empty;
+                string S;
 
                 if (_IsUTF8)
                 {
