@@ -14,8 +14,8 @@ namespace XPortPro.Driver
     {
         private Int32 m_nFtpTransmitTimeout;
 
-        private string m_defaultDefaultUser = null;
-        private string m_defaultDefaultPwrd = null;
+        private string m_defaultUser = null;
+        private string m_defaultPwrd = null;
 
         private Thread  m_TransmitThread = null;
 
@@ -41,8 +41,8 @@ namespace XPortPro.Driver
 
             // The value is stored and exposed by TransmitTimeout, but no shown request uses it.
             m_nFtpTransmitTimeout  = ConfigAsInt32("FtpTransmitTimeout", constFtpTransmitTimeout);
-            m_defaultDefaultUser = ConfigAsString("XPortProUser", constDefaultUser);
-            m_defaultDefaultPwrd = ConfigAsString("XPortProPassword", constDefaultPwrd);
+            m_defaultUser = ConfigAsString("XPortProUser", constDefaultUser);
+            m_defaultPwrd = ConfigAsString("XPortProPassword", constDefaultPwrd);
        }
 
 
@@ -128,7 +128,7 @@ namespace XPortPro.Driver
 
                 using (WebClient W = new WebClient())
                 {
-                    NetworkCredential Cre = new NetworkCredential(m_defaultDefaultUser, m_defaultDefaultPwrd);
+                    NetworkCredential Cre = new NetworkCredential(m_defaultUser, m_defaultPwrd);
 
                     Uri Src = new Uri(string.Format("ftp://{0}{1}",
                                         sSrcIp, sSrcPath));

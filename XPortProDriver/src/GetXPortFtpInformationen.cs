@@ -10,8 +10,8 @@ namespace XPortPro.Driver {
   public class GetXPortFtpInformationen : XPortFtpDataBasic {
 
     private int m_nFtpReceiveTimeout;
-    private string m_defaultDefaultUser;
-    private string m_defaultDefaultPwrd;
+    private string m_defaultUser;
+    private string m_defaultPwrd;
 
     private bool m_FtpDataReceived;
     private Thread m_QueryThread;
@@ -75,8 +75,8 @@ namespace XPortPro.Driver {
 
       this.m_Config = new AppSettingsReader();
       this.m_nFtpReceiveTimeout = this.ConfigAsInt32("FtpReceiveTimeout", constFtpReceiveTimeout);
-      this.m_defaultDefaultUser = this.ConfigAsString("XPortProUser", constDefaultUser);
-      this.m_defaultDefaultPwrd = this.ConfigAsString("XPortProPassword", constDefaultPwrd);
+      this.m_defaultUser = this.ConfigAsString("XPortProUser", constDefaultUser);
+      this.m_defaultPwrd = this.ConfigAsString("XPortProPassword", constDefaultPwrd);
 
       this.m_XPortProConfigMngr = new XPortProConfigMngr();
       this.m_XPortProConfigMngr.EventException += new EventHandler<EventArgs>(m_XPortProConfigMngr_EventException);
@@ -133,8 +133,8 @@ namespace XPortPro.Driver {
       try {
         this.m_XPortProConfigMngr.ClrConfig();
         this.m_XPortProConfigMngr.IPAddr = sIpAddr;
-        this.m_XPortProConfigMngr.User = this.m_defaultDefaultUser;
-        this.m_XPortProConfigMngr.Password = this.m_defaultDefaultPwrd;
+        this.m_XPortProConfigMngr.User = this.m_defaultUser;
+        this.m_XPortProConfigMngr.Password = this.m_defaultPwrd;
 
         this.m_FtpDataReceived = false;
         this.m_XPortProConfigMngr.Download();

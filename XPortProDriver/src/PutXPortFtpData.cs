@@ -9,8 +9,8 @@ namespace XPortPro.Driver {
   public class PutXPortFtpData : XPortFtpDataBasic {
 
     private int m_nFtpTransmitTimeout;
-    private string m_defaultDefaultUser;
-    private string m_defaultDefaultPwrd;
+    private string m_defaultUser;
+    private string m_defaultPwrd;
 
     private bool m_FtpDataTransmitted;
     private Thread m_TransmitThread;
@@ -33,8 +33,8 @@ namespace XPortPro.Driver {
     public PutXPortFtpData () {
       this.m_Config = new AppSettingsReader();
       this.m_nFtpTransmitTimeout = this.ConfigAsInt32("FtpTransmitTimeout", constFtpTransmitTimeout);
-      this.m_defaultDefaultUser = this.ConfigAsString("XPortProUser", constDefaultUser);
-      this.m_defaultDefaultPwrd = this.ConfigAsString("XPortProPassword", constDefaultPwrd);
+      this.m_defaultUser = this.ConfigAsString("XPortProUser", constDefaultUser);
+      this.m_defaultPwrd = this.ConfigAsString("XPortProPassword", constDefaultPwrd);
 
       this.m_XPortProConfigMngr = new XPortProConfigMngr();
       this.m_XPortProConfigMngr.EventException += new EventHandler<EventArgs>(m_XPortProConfigMngr_EventException);
@@ -115,8 +115,8 @@ namespace XPortPro.Driver {
 
         this.m_XPortProConfigMngr.ClrConfig();
         this.m_XPortProConfigMngr.IPAddr = arrParas[0];
-        this.m_XPortProConfigMngr.User = this.m_defaultDefaultUser;
-        this.m_XPortProConfigMngr.Password = this.m_defaultDefaultPwrd;
+        this.m_XPortProConfigMngr.User = this.m_defaultUser;
+        this.m_XPortProConfigMngr.Password = this.m_defaultPwrd;
         this.m_XPortProConfigMngr.SrcPath = arrParas[1];
         this.m_XPortProConfigMngr.DesPath = arrParas[2];
         bool isUTF8 = Convert.ToBoolean(arrParas[3]);
