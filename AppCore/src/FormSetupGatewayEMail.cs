@@ -117,8 +117,9 @@ namespace AppCore
                 {
                     SMTPSetup smtpSetup = m_Setup[i];
                     // Read before Minimum is raised: that clamps the spin box and its change
-                    // handler writes the clamped value into m_Setup[i].
-                    int nMinDelay = smtpSetup.MinDelay;
+                    // handler writes the clamped value into m_Setup[i]. A stored delay outside
+                    // 300..9999 is shown at the nearest bound, as KNXGateImport brings it.
+                    int nMinDelay = Math.Min(Math.Max(smtpSetup.MinDelay, constMinDelaySec), constMaxDelaySec);
                     switch (i)
                     {
                         case 0:
@@ -128,8 +129,8 @@ namespace AppCore
                             numericUpDownPort1.Maximum = System.Int16.MaxValue * 2 + 1;
                             // Minimum and Maximum are set before Value, because NumericUpDown
                             // throws ArgumentOutOfRangeException for a value outside its range.
-                            // The stored MinDelay must therefore lie within 300..9999 and the port
-                            // within 0..65535.
+                            // nMinDelay therefore lies within 300..9999, and the stored port must
+                            // lie within 0..65535.
                             numericUpDownMinDelay1.Minimum = constMinDelaySec;
                             numericUpDownMinDelay1.Maximum = constMaxDelaySec;
                             // MaxLength limits only what the user types. Text assigned below is

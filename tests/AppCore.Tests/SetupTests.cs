@@ -62,6 +62,11 @@ namespace AppCore.Tests
             Click(form, "menuSetupGatewayEMail");
             Assert.Equal("smtp.local", project.SMTPSetups[0].Host);
             Assert.Equal(new[] { 600, 601, 602 }, project.SMTPSetups.ConvertAll(s => s.MinDelay));
+            project.SMTPSetups[0].MinDelay = 45;
+            project.SMTPSetups[2].MinDelay = 12000;
+            AnswerDialog<FormSetupGatewayEMail>("buttonOk", open => { });
+            Click(form, "menuSetupGatewayEMail");
+            Assert.Equal(new[] { 300, 601, 9999 }, project.SMTPSetups.ConvertAll(s => s.MinDelay));
 
             AnswerDialog<AppCore.Forms.FormInput>("buttonOk", open =>
             {
